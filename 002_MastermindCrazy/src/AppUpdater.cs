@@ -18,7 +18,7 @@ namespace MasterMindCrazy
         public static bool NewVersionExists(Activity mainActivity)
         {
             var versionNumberStr = mainActivity.PackageManager.GetPackageInfo(mainActivity.PackageName, 0).VersionName;
-            string link = "https://files.example/Vers.htm?dl=1";
+            string link = Environment.GetEnvironmentVariable("STANDIN_VERSION_URL") ?? "https://files.example/Vers.htm?dl=1";
             string actualversion = new WebClient().DownloadString(link);
 
             // Compares only the second dot-separated part of VersionName: for "1.7.2" that is 7,

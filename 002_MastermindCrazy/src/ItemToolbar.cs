@@ -47,7 +47,9 @@ namespace MasterMindCrazy
 
         public ItemToolbar(Context context, string itemName, int itemCount) : base(context)
         {
-           
+            ItemName = itemName;
+            ItemCount = itemCount;
+            this.Click += ItemToolbar_OnClick;
         }
 
         void ItemToolbar_OnClick(object o, EventArgs e)

@@ -94,6 +94,7 @@ namespace MasterMindCrazy
         private bool _inHighScores;
 
         private List<Iitem> _rewardedItems = new List<Iitem>();
+        private List<ItemToolbar> _itemToolbars = new List<ItemToolbar>();
         private bool _hideAwardNotification;
         private bool _hideAchieveNotify = false;
 
@@ -314,9 +315,7 @@ namespace MasterMindCrazy
                             if (score == 0) continue;
 
                             DateTime date;
-                            // The date is parsed with the invariant culture. The setter formats it
-                            // without one, so a culture that does not use '/' as the separator
-                            // writes dates that fail here and drop the record.
+                            // The date is parsed with the invariant culture, as the setter writes it.
                             if (!DateTime.TryParseExact(dt, _hsDateFormat, CultureInfo.InvariantCulture,
                                 DateTimeStyles.None, out date)) continue;
 
@@ -351,7 +350,7 @@ namespace MasterMindCrazy
                     preferencesEditor.PutString("HighScore" + i.ToString() + "_Name", _highScores[i].Name);
                     preferencesEditor.PutInt("HighScore" + i.ToString() + "_Score", _highScores[i].Score);
                     preferencesEditor.PutString("HighScore" + i.ToString() + "_Date", 
-                        String.Format("{0:dd/MM/yyyy HH:mm:ss}", _highScores[i].RecordDate));
+                        String.Format(CultureInfo.InvariantCulture, "{0:dd/MM/yyyy HH:mm:ss}", _highScores[i].RecordDate));
                 }
                 preferencesEditor.Commit();
             }
@@ -447,6 +446,7 @@ namespace MasterMindCrazy
             MainGameObj.InitialiseGame(_secretNum);
             MainGameObj.HaltedHintTriggered += GameObj_HaltedHintTriggered;
             MainGameObj.Board.PropertyChanged += BoardPropertyChangedHandler;
+            MainGameObj.ItemList.CollectionChanged += GameItemsChangedHandler;
 
 
             GameObj = MainGameObj;
@@ -1485,7 +1485,7 @@ namespace MasterMindCrazy
 
 
 
-        public void PlaySound(int soundID, float leftVolume, float rightVolume, int priority, int loop, float rate)
+        public void PlaySound(int soundID, float leftVolume = 1, float rightVolume = 1, int priority = 0, int loop = 0, float rate = 1)
         {
             if (!SoundEnabled) return;
             
@@ -1954,6 +1954,15 @@ namespace MasterMindCrazy
         {
             LinearLayout llItemToolbar = FindViewById<LinearLayout>(Resource.Id.llItemToolbar);
             Dictionary<string, int> svitems = GroupGameItemsList();
+            // One button per item kind, added the first time that kind is held; all share one group.
+            foreach (string itemName in GetUniqueGameItemsList())
+            {
+                if (_itemToolbars.Exists(x => x.ItemName == itemName)) continue;
+                var itb = new ItemToolbar(this, itemName, 0) { ItemToolbarList = _itemToolbars, LayoutParameters = new LinearLayout.LayoutParams(TileSize, TileSize) };
+                itb.SetBackgroundResource(itemName == "ShowKeyOnTileItem" ? Resource.Drawable.RevealKey : Resource.Drawable.RevealSecret);
+                _itemToolbars.Add(itb);
+                llItemToolbar.AddView(itb);
+            }
             for (int i = 0; i < llItemToolbar.ChildCount; i++)
             {
                 if (!(llItemToolbar.GetChildAt(i) is ItemToolbar child)) continue;
@@ -2414,7 +2423,7 @@ namespace MasterMindCrazy
             };
         }
 
-        public void ShowGameMenu(bool canCancel)
+        public void ShowGameMenu(bool canCancel = false)
         {
             FragmentTransaction ft = FragmentManager.BeginTransaction();
 
@@ -2722,6 +2731,14 @@ namespace MasterMindCrazy
         bool _toStartNewGame = false;
 
         InterstitialAd _interstitialAd;
+
+        public void ShowLineExtension()
+        {
+            var i = new Intent(Intent.ActionSend);
+            i.SetType("text/plain");
+            i.PutExtra(Intent.ExtraText, Resources.GetString(Resource.String.MastermindCrazyAppURL));
+            StartActivity(Intent.CreateChooser(i, "Share via"));
+        }
 
         public void OpenGooglePlay()
         {

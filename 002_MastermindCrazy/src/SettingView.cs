@@ -6,7 +6,7 @@ using Android.Widget;
 using MastermindCrazy.AndroidHelper;
 using MasterMindCrazy.Core;
 using MasterMindCrazy.Core.Common;
-using MasterMindCrazy.ResourceExtension;
+using MasterMindCrazy.Core.Commons;
 using MasterMindCrazy.UI.ImageButtons;
 using System;
 using System.Collections.Generic;
@@ -44,7 +44,7 @@ namespace MasterMindCrazy
             var btnNextIcon = layout.FindViewById<ImageButton>(Resource.Id.btnNextIcon);
             var lyIconChange = layout.FindViewById<LinearLayout>(Resource.Id.lyIconChange);
             // The icon switcher row is shown only when animal icons are unlocked.
-            if (_ma.UnlockAnimalIcons == Commons.AnimalIconStatus.Unlocked)
+            if (_ma.UnlockAnimalIcons == AnimalIconStatus.Unlocked)
             {
                 lyIconChange.Visibility = ViewStates.Visible;
             }
@@ -83,7 +83,7 @@ namespace MasterMindCrazy
                // Html.FromHtml.
                string msg = "Version : " + _ma.PackageManager.GetPackageInfo(_ma.PackageName, 0).VersionName;               
 
-               msg += "<br/>" + Helper.Copyright;
+               msg += "<br/>Copyright (c) All rights reserved.";
                var dialog = _ma.ShowPopUpDialog(Resources.GetString(Resource.String.help), "", Android.Text.Html.FromHtml(msg), Resource.Drawable.m_logo, true, null, true, false, null, false);
                // Cancelling the help dialog brings back the game menu.
                dialog.SetOnCancelListener(new UI.Listener.DialogOnCancelListener(_ma, _ma));

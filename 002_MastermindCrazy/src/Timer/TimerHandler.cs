@@ -133,9 +133,9 @@ namespace MasterMindCrazy.Timer
             if(leftSecond != currectSecond)
             {
                 currectSecond = leftSecond;
-                // Runs on the thread pool once per whole second; it reads currectSecond at run
-                // time, which may already be later.
-                ThreadPool.QueueUserWorkItem(new WaitCallback((o) => { _ma.ProcessTimerSecond(currectSecond); }));
+                // Runs on the thread pool once per whole second, with the second this tick
+                // computed.
+                ThreadPool.QueueUserWorkItem(new WaitCallback((o) => { _ma.ProcessTimerSecond(leftSecond); }));
             }
 
             // Delay until the next interval boundary; if this tick overran, the loop below adds

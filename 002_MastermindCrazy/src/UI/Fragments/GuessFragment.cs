@@ -11,8 +11,6 @@ using MasterMindCrazy.Core;
 using MasterMindCrazy.UI.UIAnimation;
 using System.Collections.Generic;
 using System.Linq;
-using MasterMindCrazy.Core.Util;
-using MasterMindCrazy.UI.DialogFragments;
 using MasterMindCrazy.UI.ImageButtons;
 using Java.Lang;
 using Double = System.Double;
@@ -237,7 +235,7 @@ namespace MasterMindCrazy.UI.Fragments
             FlipFrontAnim = flipFront;
         }
 
-        public void ShowEffectAndDisablePullDOwn(bool clearGuess, Action actionAfterFinalise = null)
+        public void ShowEffectAndDisablePullDOwn(bool clearGuess = true, Action actionAfterFinalise = null)
         {
             CanPullDown = false;
             FlipIt(clearGuess, actionAfterFinalise);

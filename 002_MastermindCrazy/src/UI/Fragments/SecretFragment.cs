@@ -9,7 +9,6 @@ using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;
 using MasterMindCrazy.Core;
-using MasterMindCrazy.UI.DialogFragments;
 using MasterMindCrazy.UI.ImageButtons;
 using MasterMindCrazy.UI.UIAnimation;
 using Double = System.Double;
@@ -274,9 +273,11 @@ namespace MasterMindCrazy.UI.Fragments
             {
                 // The combination is assumed to hold at least SecretNum entries.
                 var choice = game.Board.Secret.GetChoiceCombination()[secretIndex];
+                // Enabled so that a tap with the ShowChoiceItem item selected can reveal the tile.
                 var secretTile = new SecretTile(Activity, game.Board.Secret, secretIndex, ma.TileSize, ma.TileSize, drawableBackground, true, true)
                 {
-                    SecretChoice = choice
+                    SecretChoice = choice,
+                    Enabled = true
                 };
                 secretTile.SetupFlip();
                 secretTile.NextTile = nextTile;

@@ -4,7 +4,6 @@ using Android.Widget;
 using System;
 using MasterMindCrazy.Core;
 using MasterMindCrazy.UI.CustomWidgets;
-using MasterMindCrazy.ResourceExtension;
 using Android.Graphics;
 
 namespace MasterMindCrazy.UI.ImageButtons

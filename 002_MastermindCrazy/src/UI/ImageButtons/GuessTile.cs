@@ -15,8 +15,6 @@ using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;
 using MasterMindCrazy.Core;
-using MasterMindCrazy.Core.Mode;
-using MasterMindCrazy.UI.DialogFragments;
 using MasterMindCrazy.UI.Fragments;
 using MasterMindCrazy.UI.UIAnimation;
 using Object = Java.Lang.Object;
@@ -180,8 +178,16 @@ namespace MasterMindCrazy.UI.ImageButtons
             PutChoice(null);
         }
 
+        /// <summary>
+        /// Shows a key type on the tile as its background: black for AbsoluteCorrect, white for
+        /// PartlyCorrect.
+        /// </summary>
         public void IndicateKeyOnTile(string type)
         {
+            if (type == "AbsoluteCorrect")
+                this.SetBackgroundResource(Resource.Drawable.KeyBlack);
+            else if (type == "PartlyCorrect")
+                this.SetBackgroundResource(Resource.Drawable.KeyWhite);
         }
 
         /// <summary>

@@ -15,8 +15,6 @@ using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;
 using MasterMindCrazy.Core;
-using MasterMindCrazy.Core.Mode;
-using MasterMindCrazy.UI.DialogFragments;
 using MasterMindCrazy.UI.Fragments;
 using MasterMindCrazy.UI.UIAnimation;
 using Object = Java.Lang.Object;

@@ -1,0 +1,14 @@
+namespace MasterMindCrazy.Helper
+{
+    public static class StringExtensions
+    {
+        /// <summary>
+        /// Cuts the text to at most maxLength characters; null stays null.
+        /// </summary>
+        public static string Truncate(this string value, int maxLength)
+        {
+            if (value == null || value.Length <= maxLength) return value;
+            return value.Substring(0, maxLength);
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace MasterMindCrazy.UI.Fragments
+{
+    public enum GuessFragmentMode
+    {
+        normal = 0,
+        history
+    }
+}

@@ -1,0 +1,20 @@
+namespace MasterMindCrazy.UI.ImageButtons
+{
+    public delegate void MyCheckBoxCheckedChangedEventHandler(object sender, MyCheckBoxCheckedChangedEventArgs e);
+
+    public interface IMyCheckBoxCheckedChanged
+    {
+        bool Checked { get; set; }
+        event MyCheckBoxCheckedChangedEventHandler CheckedChanged;
+    }
+
+    public class MyCheckBoxCheckedChangedEventArgs
+    {
+        public bool Checked { get; private set; }
+
+        public MyCheckBoxCheckedChangedEventArgs(bool isChecked)
+        {
+            Checked = isChecked;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace MasterMindCrazy.UI.UIAnimation
+{
+    public enum FlipDirection
+    {
+        right = 0,
+        left
+    }
+}

@@ -1,0 +1,407 @@
+// Stand-in for Android.App: activities driven by StandIn.Phone, fragments and their transactions, dialogs as windows over the activity.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+
+namespace Android.App
+{
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ActivityAttribute : Attribute
+    {
+        public string Label { get; set; }
+        public string Icon { get; set; }
+        public string Theme { get; set; }
+        public bool MainLauncher { get; set; }
+        public bool NoHistory { get; set; }
+        public Android.Content.PM.LaunchMode LaunchMode { get; set; }
+        public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
+        public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
+    }
+
+    public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
+
+    public class Application : Context
+    {
+        readonly StandIn.Phone _phone;
+        internal Application(StandIn.Phone phone) { _phone = phone; }
+        internal override StandIn.Phone Phone => _phone;
+        public static Context Context { get; internal set; }
+    }
+
+    public class Activity : Context
+    {
+        internal FrameLayout Content;
+        internal bool Created, Started, Resumed, Destroyed, IsFinishingFlag;
+        internal StandIn.Phone OwnerPhone;
+        internal override StandIn.Phone Phone => OwnerPhone;
+        FragmentManager _fragmentManager;
+        View _focus;
+
+        public Activity() { }
+
+        public Intent Intent { get; set; }
+        public FragmentManager FragmentManager => _fragmentManager ??= new FragmentManager(this);
+        public LayoutInflater LayoutInflater => new LayoutInflater(this);
+        public IWindowManager WindowManager { get; } = new WindowManagerImpl();
+        public View CurrentFocus { get => _focus ?? Content; internal set => _focus = value; }
+
+        protected virtual void OnCreate(Bundle savedInstanceState) { }
+        protected virtual void OnStart() { }
+        protected virtual void OnRestart() { }
+        protected virtual void OnResume() { }
+        protected virtual void OnPause() { }
+        protected virtual void OnStop() { }
+        protected virtual void OnDestroy() { }
+        protected virtual void OnSaveInstanceState(Bundle outState) { }
+        protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
+
+        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e)
+        {
+            if (keyCode != Keycode.Back) return false;
+            OnBackPressed();
+            return true;
+        }
+
+        public virtual void OnBackPressed() { Finish(); }
+
+        public virtual void Finish()
+        {
+            if (IsFinishingFlag) return;
+            IsFinishingFlag = true;
+            Phone?.FinishActivity(this);
+        }
+
+        internal void PerformCreate(Bundle b) { Content = new FrameLayout(this); Created = true; OnCreate(b); }
+        internal void PerformStart() { Started = true; OnStart(); }
+        internal void PerformRestart() { OnRestart(); PerformStart(); }
+        internal void PerformResume() { Resumed = true; OnResume(); FragmentManager.Each(f => f.OnResume()); }
+        internal void PerformPause() { Resumed = false; FragmentManager.Each(f => f.OnPause()); OnPause(); }
+        internal void PerformStop() { Started = false; FragmentManager.Each(f => f.OnStop()); OnStop(); }
+        internal void PerformSaveInstanceState(Bundle b) { OnSaveInstanceState(b); }
+        internal void PerformDestroy() { Destroyed = true; FragmentManager.Each(f => { f.OnDestroyView(); f.OnDestroy(); }); OnDestroy(); }
+
+        public void SetContentView(int layoutResID)
+        {
+            Content.RemoveAllViews();
+            LayoutInflater.Inflate(layoutResID, Content, true);
+        }
+
+        public void SetContentView(View view)
+        {
+            Content.RemoveAllViews();
+            Content.AddView(view);
+        }
+
+        public View FindViewById(int id) => Content?.FindViewById(id);
+        public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
+
+        /// <summary>The UI looper of this activity's phone (a disposed phone's looper drops the work).</summary>
+        internal Looper UiLooper => OwnerPhone?.Looper ?? Looper.MainLooper;
+
+        public void RunOnUiThread(Action action)
+        {
+            if (UiLooper.IsCurrentThread) action();
+            else new Handler(UiLooper).Post(action);
+        }
+
+        public void RunOnUiThread(Java.Lang.IRunnable action) { RunOnUiThread(action.Run); }
+
+        public void StartActivityForResult(Intent intent, int requestCode) { Phone?.StartActivity(this, intent, requestCode); }
+
+        sealed class WindowManagerImpl : Java.Lang.Object, IWindowManager
+        {
+            public Display DefaultDisplay { get; } = new Display();
+        }
+    }
+
+    public class Dialog : Java.Lang.Object, IDialogInterface
+    {
+        IDialogInterfaceOnCancelListener _cancelListener;
+        IDialogInterfaceOnKeyListener _keyListener;
+        bool _cancelled;
+        internal DialogFragment Fragment;
+        internal View ContentView;
+
+        public Dialog(Context context) : this(context, 0) { }
+        public Dialog(Context context, int themeResId)
+        {
+            Context = context;
+            Window = new Window(this);
+            var c = context;
+            while (c is ContextThemeWrapper w) c = w.BaseContext;
+            _phone = c?.Phone;
+            Owner = c as Activity ?? _phone?.CurrentActivity;
+        }
+
+        readonly StandIn.Phone _phone;
+
+        internal Activity Owner { get; }
+        public Context Context { get; }
+        public Window Window { get; }
+        public bool IsShowing { get; private set; }
+        public bool Cancelable { get; private set; } = true;
+        public bool CanceledOnTouchOutside { get; private set; } = true;
+
+        Looper UiLooper => _phone?.Looper ?? Looper.MainLooper;
+
+        void OnUi(Action a)
+        {
+            if (UiLooper.IsCurrentThread) a();
+            else new Handler(UiLooper).Post(a);
+        }
+
+        public void SetContentView(View view) { ContentView = view; }
+        public void SetContentView(int layoutResID) { ContentView = new LayoutInflater(Context).Inflate(layoutResID, null); }
+        public T FindViewById<T>(int id) where T : View => (T)ContentView?.FindViewById(id);
+        public void SetCancelable(bool flag) { Cancelable = flag; }
+        public void SetCanceledOnTouchOutside(bool cancel) { CanceledOnTouchOutside = cancel; }
+        public void SetOnKeyListener(IDialogInterfaceOnKeyListener listener) { _keyListener = listener; }
+        public void SetOnCancelListener(IDialogInterfaceOnCancelListener listener) { _cancelListener = listener; }
+
+        public void Show()
+        {
+            OnUi(() =>
+            {
+                if (IsShowing) return;
+                IsShowing = true;
+                _cancelled = false;
+                _phone?.OpenWindow(this);
+            });
+        }
+
+        /// <summary>Closes the window; the cancel listeners (the fragment's OnCancel, then the set one) run next on the UI thread.</summary>
+        public void Cancel()
+        {
+            OnUi(() =>
+            {
+                if (!_cancelled)
+                {
+                    _cancelled = true;
+                    var listener = _cancelListener;
+                    var fragment = Fragment;
+                    new Handler(UiLooper).Post(() =>
+                    {
+                        fragment?.OnCancel(this);
+                        listener?.OnCancel(this);
+                    });
+                }
+                Dismiss();
+            });
+        }
+
+        public void Dismiss()
+        {
+            OnUi(() =>
+            {
+                if (!IsShowing) return;
+                IsShowing = false;
+                _phone?.CloseWindow(this);
+                Fragment?.DialogDismissed();
+            });
+        }
+
+        /// <summary>Back on this window: the key listener sees down then up; unconsumed, a cancelable dialog is cancelled.</summary>
+        internal void DispatchBack()
+        {
+            if (_keyListener != null)
+            {
+                if (_keyListener.OnKey(this, Keycode.Back, new KeyEvent(KeyEventActions.Down, Keycode.Back))) return;
+                if (_keyListener.OnKey(this, Keycode.Back, new KeyEvent(KeyEventActions.Up, Keycode.Back))) return;
+            }
+            if (Cancelable) Cancel();
+        }
+    }
+
+    public class AlertDialog : Dialog
+    {
+        protected internal AlertDialog(Context context) : base(context) { }
+
+        public class Builder : Java.Lang.Object
+        {
+            readonly Context _context;
+            public Builder(Context context) { _context = context; }
+            public AlertDialog Create() => new AlertDialog(_context);
+        }
+    }
+
+    public class Fragment : Java.Lang.Object
+    {
+        public Fragment() { }
+
+        public Activity Activity { get; internal set; }
+        public View View { get; internal set; }
+        public Android.Content.Res.Resources Resources => Activity?.Resources ?? Android.Content.Res.Resources.Instance;
+        public int Id { get; internal set; }
+        public string Tag { get; internal set; }
+        public bool IsAdded { get; internal set; }
+        public bool IsVisible => IsAdded && View != null && View.Visibility == ViewStates.Visible && Shown();
+
+        internal virtual bool Shown()
+        {
+            for (View v = View; v != null; v = v.Parent as View)
+                if (v == Activity?.Content) return true;
+            return false;
+        }
+
+        public virtual void OnCreate(Bundle savedInstanceState) { }
+        public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
+        public virtual void OnStart() { }
+        public virtual void OnResume() { }
+        public virtual void OnPause() { }
+        public virtual void OnStop() { }
+        public virtual void OnDestroyView() { }
+        public virtual void OnDestroy() { }
+    }
+
+    public enum DialogFragmentStyle { Normal = 0, NoTitle = 1, NoFrame = 2, NoInput = 3, NormalWithTitle = 4 }
+
+    public class DialogFragment : Fragment
+    {
+        bool _cancelable = true;
+
+        public DialogFragment() { }
+
+        public Dialog Dialog { get; private set; }
+        public int Theme { get; private set; }
+        public DialogFragmentStyle Style { get; private set; }
+
+        public bool Cancelable
+        {
+            get => _cancelable;
+            set { _cancelable = value; Dialog?.SetCancelable(value); }
+        }
+
+        internal override bool Shown() => Dialog != null && Dialog.IsShowing;
+
+        public void SetStyle(DialogFragmentStyle style, int theme) { Style = style; Theme = theme; }
+
+        public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity, Theme);
+        public virtual void OnCancel(IDialogInterface dialog) { }
+        public virtual void OnDismiss(IDialogInterface dialog) { }
+
+        public int Show(FragmentTransaction transaction, string tag)
+        {
+            transaction.AddDialog(this, tag);
+            return transaction.Commit();
+        }
+
+        public void Dismiss() { Dialog?.Dismiss(); }
+
+        /// <summary>Runs at commit: OnCreate, the dialog, OnCreateView into it, OnStart, then the window opens.</summary>
+        internal void CreateAndShow()
+        {
+            OnCreate(null);
+            Dialog = OnCreateDialog(null);
+            Dialog.Fragment = this;
+            Dialog.SetCancelable(_cancelable);
+            View = OnCreateView(new LayoutInflater(Activity), null, null);
+            if (View != null) Dialog.SetContentView(View);
+            OnStart();
+            if (Activity.Resumed) OnResume();
+            Dialog.Show();
+        }
+
+        internal void DialogDismissed()
+        {
+            OnDismiss(Dialog);
+            if (IsAdded) Activity.FragmentManager.BeginTransaction().Remove(this).Commit();
+        }
+    }
+
+    public class FragmentManager : Java.Lang.Object
+    {
+        readonly Activity _activity;
+        internal Activity Activity => _activity;
+        internal readonly List<Fragment> Added = new List<Fragment>();
+
+        internal FragmentManager(Activity activity) { _activity = activity; }
+
+        internal void Each(Action<Fragment> a) { foreach (var f in Added.ToList()) a(f); }
+
+        public Fragment FindFragmentById(int id) => Added.LastOrDefault(f => f.Id == id);
+        public Fragment FindFragmentByTag(string tag) => tag == null ? null : Added.LastOrDefault(f => f.Tag == tag);
+        public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
+
+        /// <summary>Adds a fragment: OnCreate, then OnCreateView into the container found by id in the activity's window.</summary>
+        internal void AddNow(Fragment f, int containerViewId, string tag, ViewGroup container = null)
+        {
+            Attach(f, containerViewId, tag);
+            f.OnCreate(null);
+            container ??= containerViewId == 0 ? null : _activity.FindViewById(containerViewId) as ViewGroup;
+            f.View = f.OnCreateView(new LayoutInflater(_activity), container, null);
+            if (f.View != null && container != null && f.View.Parent == null) container.AddView(f.View);
+            if (_activity.Started) f.OnStart();
+            if (_activity.Resumed) f.OnResume();
+        }
+
+        internal void Attach(Fragment f, int id, string tag)
+        {
+            f.Activity = _activity;
+            f.Id = id;
+            f.Tag = tag ?? f.Tag;
+            f.IsAdded = true;
+            Added.Remove(f);
+            Added.Add(f);
+        }
+
+        internal void RemoveNow(Fragment f)
+        {
+            if (!Added.Remove(f)) return;
+            f.IsAdded = false;
+            if (f is DialogFragment d && d.Dialog != null && d.Dialog.IsShowing) d.Dialog.Dismiss();
+            if (_activity.Resumed) f.OnPause();
+            if (_activity.Started) f.OnStop();
+            f.OnDestroyView();
+            (f.View?.Parent as ViewGroup)?.RemoveView(f.View);
+            f.OnDestroy();
+        }
+    }
+
+    public class FragmentTransaction : Java.Lang.Object
+    {
+        readonly FragmentManager _manager;
+        readonly List<Action> _ops = new List<Action>();
+        bool _committed;
+
+        internal FragmentTransaction(FragmentManager manager) { _manager = manager; }
+
+
+        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag)
+        {
+            _ops.Add(() => _manager.AddNow(fragment, containerViewId, tag));
+            return this;
+        }
+
+
+        internal void AddDialog(DialogFragment fragment, string tag)
+        {
+            _ops.Add(() =>
+            {
+                _manager.Attach(fragment, 0, tag);
+                fragment.CreateAndShow();
+            });
+        }
+
+        public FragmentTransaction Remove(Fragment fragment)
+        {
+            _ops.Add(() => _manager.RemoveNow(fragment));
+            return this;
+        }
+
+        /// <summary>Applies the operations now on the UI thread (posted there from another thread).</summary>
+        public int Commit()
+        {
+            if (_committed) throw new InvalidOperationException("commit already called");
+            _committed = true;
+            void Run() { foreach (var op in _ops) op(); }
+            var ui = _manager.Activity.UiLooper;
+            if (ui.IsCurrentThread) Run();
+            else new Handler(ui).Post(Run);
+            return 0;
+        }
+    }
+}
