@@ -2148,7 +2148,7 @@ namespace MasterMindCrazy
             // history row is added and GuessCount does not change.
             if(IsUserGuess) return true; //is User Guess returns here
 
-            // Preloaded rows take ids 0, 1, 2 and so on. Each row's layout Id doubles as the
+            // Preloaded rows take ids 1, 2, 3 and so on. Each row's layout Id doubles as the
             // fragment container id and as the suffix of the "GuessHis" and "KeyHis" tags that
             // ResetGameUI looks up later.
             int GuessNo = _gameBoard.GuessCount - 1;

@@ -35,7 +35,7 @@ namespace Android.App
     public class Activity : Context
     {
         internal FrameLayout Content;
-        internal bool Created, Started, Resumed, Destroyed, IsFinishingFlag;
+        internal bool Started, Resumed, Destroyed, IsFinishingFlag;
         internal StandIn.Phone OwnerPhone;
         internal override StandIn.Phone Phone => OwnerPhone;
         FragmentManager _fragmentManager;
@@ -75,7 +75,7 @@ namespace Android.App
             Phone?.FinishActivity(this);
         }
 
-        internal void PerformCreate(Bundle b) { Content = new FrameLayout(this); Created = true; OnCreate(b); }
+        internal void PerformCreate(Bundle b) { Content = new FrameLayout(this); OnCreate(b); }
         internal void PerformStart() { Started = true; OnStart(); }
         internal void PerformRestart() { OnRestart(); PerformStart(); }
         internal void PerformResume() { Resumed = true; OnResume(); FragmentManager.Each(f => f.OnResume()); }
@@ -369,13 +369,11 @@ namespace Android.App
 
         internal FragmentTransaction(FragmentManager manager) { _manager = manager; }
 
-
         public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag)
         {
             _ops.Add(() => _manager.AddNow(fragment, containerViewId, tag));
             return this;
         }
-
 
         internal void AddDialog(DialogFragment fragment, string tag)
         {

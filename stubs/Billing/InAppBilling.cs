@@ -54,11 +54,23 @@ namespace Plugin.InAppBilling
     public class InAppBillingImplementation : IInAppBilling
     {
         static readonly HashSet<string> Owned = new HashSet<string>();
+        static StandIn.Phone ownedOn;
 
-        /// <summary>For tests only: the account now owns the product (as if it had been paid for).</summary>
+        /// <summary>For tests only: the account on the running phone now owns the product (as if it had been paid for).</summary>
         public static void StandInMarkOwned(string productId)
         {
-            lock (Owned) Owned.Add(productId);
+            lock (Owned) OwnedNow().Add(productId);
+        }
+
+        /// <summary>Each new phone starts with nothing owned.</summary>
+        static HashSet<string> OwnedNow()
+        {
+            if (ownedOn != StandIn.Phone.Current)
+            {
+                ownedOn = StandIn.Phone.Current;
+                Owned.Clear();
+            }
+            return Owned;
         }
 
         /// <summary>No purchase screen is ever opened here, so no activity result belongs to billing.</summary>
@@ -74,13 +86,13 @@ namespace Plugin.InAppBilling
         public Task<IEnumerable<InAppBillingPurchase>> GetPurchasesAsync(ItemType itemType)
         {
             lock (Owned)
-                return Task.FromResult<IEnumerable<InAppBillingPurchase>>(Owned.Select(id => new InAppBillingPurchase { ProductId = id }).ToList());
+                return Task.FromResult<IEnumerable<InAppBillingPurchase>>(OwnedNow().Select(id => new InAppBillingPurchase { ProductId = id }).ToList());
         }
 
         public Task<InAppBillingPurchase> PurchaseAsync(string productId, ItemType itemType, string payload)
         {
             lock (Owned)
-                if (Owned.Contains(productId))
+                if (OwnedNow().Contains(productId))
                     return Task.FromResult(new InAppBillingPurchase { ProductId = productId });
             return Task.FromException<InAppBillingPurchase>(new InAppBillingPurchaseException(PurchaseError.PaymentNotAllowed,
                 "The payment was declined: this phone has no payment method for Google Play."));

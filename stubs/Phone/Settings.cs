@@ -1,4 +1,4 @@
-// Stand-in settings: the environment variables the stand-ins read, at use time (never cached).
+// Stand-in for the device settings: the environment variables the stand-ins read, at use time (never cached).
 using System;
 using System.Diagnostics;
 using System.IO;

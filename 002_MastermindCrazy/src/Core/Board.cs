@@ -49,7 +49,7 @@ namespace MasterMindCrazy.Core
             }
         }
 
-        /// <summary>Rows submitted to the history this round, hint rows included.</summary>
+        /// <summary>The number of the row being filled: 1, plus the rows (hint rows included) sent to the history.</summary>
         public int GuessCount { get; set; }
         /// <summary>Complete rows the player has checked this round.</summary>
         public int AttemptCount { get; set; }
@@ -88,7 +88,7 @@ namespace MasterMindCrazy.Core
             Secret.RevealedSequence.Clear();
             _currentGuess = new Guess(SecretNum);
             _preloadedGuess = 0;
-            GuessCount = 0;
+            GuessCount = 1;
             AttemptCount = 0;
             IsWin = false;
         }

@@ -5,7 +5,6 @@ using System.Threading;
 using Android.Bluetooth;
 using Android.Widget;
 using MasterMindCrazy.Connectivity;
-using MasterMindCrazy.Core;
 using MasterMindCrazy.Core.MultiPlay;
 
 namespace MasterMindCrazy.Multiplayer

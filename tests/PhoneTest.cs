@@ -1,0 +1,105 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
+using MasterMindCrazy;
+using StandIn;
+using Xunit;
+
+// The game keeps static state, so its tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MastermindCrazy.Tests
+{
+    /// <summary>
+    /// Drives the game the way a player does: through the host's own phone, with its own data
+    /// folder and a version link on this machine.
+    /// </summary>
+    public abstract class PhoneTest : IDisposable
+    {
+        protected readonly string DataDir;
+        protected Phone Phone;
+        protected string Screen = "";
+
+        protected PhoneTest()
+        {
+            DataDir = Directory.CreateTempSubdirectory("mmc-test-").FullName;
+            Environment.SetEnvironmentVariable("STANDIN_DATA_DIR", DataDir);
+            Environment.SetEnvironmentVariable("STANDIN_BT_DIR", Path.Combine(DataDir, "bt"));
+            Environment.SetEnvironmentVariable("STANDIN_PLAYER_NAME", "Tester");
+            SetVersion(0);
+            Phone = new Phone();
+        }
+
+        /// <summary>The newest version that the version check reads: a file on this machine.</summary>
+        protected void SetVersion(int minor)
+        {
+            string file = Path.Combine(DataDir, "version.txt");
+            File.WriteAllText(file, minor.ToString());
+            Environment.SetEnvironmentVariable("STANDIN_VERSION_URL", new Uri(file).AbsoluteUri);
+        }
+
+        protected MainActivity Main => Phone.OnUi(() => Phone.CurrentActivity as MainActivity);
+
+        protected string Do(string command) => Screen = Phone.Command(command);
+
+        /// <summary>Polls the screen until the check holds.</summary>
+        protected string Until(Func<string, bool> check, int timeoutMs = 10000)
+        {
+            var until = DateTime.UtcNow.AddMilliseconds(timeoutMs);
+            while (true)
+            {
+                Do("screen");
+                if (check(Screen)) return Screen;
+                if (DateTime.UtcNow > until) throw new TimeoutException("screen never matched:\n" + Screen);
+                Thread.Sleep(100);
+            }
+        }
+
+        protected string Until(string part, int timeoutMs = 10000) => Until(s => s.Contains(part), timeoutMs);
+
+        /// <summary>Starts the game and waits for the main menu.</summary>
+        protected string ToMenu()
+        {
+            Screen = Phone.Start();
+            return Until(" btWsStart ");
+        }
+
+        /// <summary>Numbers of the screen lines that match a pattern.</summary>
+        protected int[] Lines(string pattern) =>
+            Screen.Split('\n').Select(l => Regex.Match(l, @"^\s*(\d+) (.*)$"))
+                .Where(m => m.Success && Regex.IsMatch(m.Groups[2].Value, pattern))
+                .Select(m => int.Parse(m.Groups[1].Value)).ToArray();
+
+        /// <summary>Restarts the phone as a player restarts the app: same data folder.</summary>
+        protected void Restart()
+        {
+            Phone.Dispose();
+            Phone = new Phone();
+        }
+
+        /// <summary>Fills the live row with the current game's secret, as a player who knows it.</summary>
+        protected void GuessSecret()
+        {
+            int[] secret = Phone.OnUi(() =>
+            {
+                var board = Main.GameObj.Board;
+                var choices = board.ChoiceSet.Choices.ToList();
+                return board.Secret.GetChoiceCombination().Select(c => choices.FindIndex(x => x.ID == c.ID)).ToArray();
+            });
+            for (int i = 0; i < secret.Length; i++)
+            {
+                Do("tap " + Lines("^ChoiceToolbar ")[secret[i]]);
+                var tiles = Lines("^GuessTile "); // the live row comes after the hint rows
+                Do("tap " + tiles[tiles.Length - secret.Length + i]);
+            }
+        }
+
+        public void Dispose()
+        {
+            Phone.Dispose();
+            try { Directory.Delete(DataDir, true); } catch (IOException) { }
+        }
+    }
+}
