@@ -9,7 +9,7 @@ namespace MastermindCrazy.Tests
         {
             Screen = Phone.Start();
             Assert.Contains("== SplashActivity", Screen);
-            Until(" btWsStart ");
+            SignedInMenu();
             Assert.Contains("tvHighScore \"0\"", Screen);
             Assert.Contains("btWsTutorial", Screen);
         }

@@ -59,11 +59,19 @@ namespace MastermindCrazy.Tests
 
         protected string Until(string part, int timeoutMs = 10000) => Until(s => s.Contains(part), timeoutMs);
 
-        /// <summary>Starts the game and waits for the main menu.</summary>
+        /// <summary>Starts the game and waits for the main menu, signed in.</summary>
         protected string ToMenu()
         {
             Screen = Phone.Start();
-            return Until(" btWsStart ");
+            return SignedInMenu();
+        }
+
+        /// <summary>Waits for the signed-in menu, taking OK on the account chooser of a first sign-in.</summary>
+        protected string SignedInMenu()
+        {
+            if (Until(s => s.Contains("Logged in as") || s.Contains("Choose an account")).Contains("Choose an account"))
+                Do("tap " + Lines("^Button - \"OK\"$")[0]);
+            return Until(s => s.Contains(" btWsStart ") && s.Contains("Logged in as"));
         }
 
         /// <summary>Numbers of the screen lines that match a pattern.</summary>

@@ -1936,7 +1936,9 @@ namespace MasterMindCrazy
                 AnimateScoreUI();
             };
 
-            nextgame();
+            // A round that brings a challenge shows it first; its OK starts the round.
+            if (newScenarios.Count > 0) NextChallengeDialog(newScenarios.ToList(), nextgame);
+            else nextgame();
         }
 
         private void LoadNewRoundSound()

@@ -1,9 +1,12 @@
-// Stand-in for Google Play services' common API: the sign-in button and an API client that connects as the phone's local player.
+// Stand-in for Google Play services' common API: the sign-in button and an API client that connects as the phone's local player, after an account chooser on the first sign-in.
 using System;
+using System.IO;
+using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Util;
 using Android.Views;
+using Android.Widget;
 
 namespace Android.Gms.Common
 {
@@ -60,7 +63,9 @@ namespace Android.Gms.Common.Apis
 
     /// <summary>
     /// Connects on the UI thread as the local player named by the setting STANDIN_PLAYER_NAME;
-    /// an empty name means the phone has no account, and the connection fails.
+    /// an empty name means the phone has no account, and the connection fails. Until an account
+    /// has been chosen on this phone (remembered in the data folder), a connect first opens an
+    /// account chooser over the activity: OK chooses and connects, Cancel or Back fails.
     /// </summary>
     public class GoogleApiClient : Java.Lang.Object
     {
@@ -78,7 +83,7 @@ namespace Android.Gms.Common.Apis
         {
             readonly GoogleApiClient _client = new GoogleApiClient();
 
-            public Builder(Context context) { }
+            public Builder(Context context) { _client._context = context; }
 
             public Builder AddConnectionCallbacks(IConnectionCallbacks callbacks) { _client._callbacks = callbacks; return this; }
 
@@ -89,7 +94,10 @@ namespace Android.Gms.Common.Apis
 
         IConnectionCallbacks _callbacks;
         IOnConnectionFailedListener _failedListener;
+        Context _context;
         bool _connecting;
+
+        static string ChosenFile => Path.Combine(StandIn.Settings.DataDir, "playgames-account.txt");
 
         GoogleApiClient() { }
 
@@ -104,18 +112,56 @@ namespace Android.Gms.Common.Apis
             _connecting = true;
             new Handler(Looper.MainLooper).Post(() =>
             {
-                _connecting = false;
                 string name = StandIn.Settings.PlayerName;
-                if (string.IsNullOrWhiteSpace(name))
-                {
-                    Log.Info("PlayGames", "no account on this phone: sign-in failed");
-                    _failedListener?.OnConnectionFailed(new ConnectionResult(ConnectionResult.SignInRequired));
-                    return;
-                }
-                PlayerName = name;
-                Log.Info("PlayGames", "signed in as " + name);
-                _callbacks?.OnConnected(null);
+                if (string.IsNullOrWhiteSpace(name)) Fail("no account on this phone");
+                else if (File.Exists(ChosenFile)) Connected(File.ReadAllText(ChosenFile).Trim());
+                else ChooseAccount(name);
             });
+        }
+
+        void ChooseAccount(string name)
+        {
+            var dialog = new AlertDialog.Builder(_context).Create();
+            var layout = new LinearLayout(_context) { Orientation = Orientation.Vertical };
+            var ok = new Button(_context) { Text = "OK" };
+            var cancel = new Button(_context) { Text = "Cancel" };
+            layout.AddView(new TextView(_context) { Text = "Choose an account for Play Games" });
+            layout.AddView(new TextView(_context) { Text = name });
+            layout.AddView(ok);
+            layout.AddView(cancel);
+            ok.Click += (s, e) =>
+            {
+                Directory.CreateDirectory(StandIn.Settings.DataDir);
+                File.WriteAllText(ChosenFile, name);
+                dialog.Dismiss();
+                Connected(name);
+            };
+            cancel.Click += (s, e) => dialog.Cancel();
+            dialog.SetOnCancelListener(new CancelListener(() => Fail("account chooser cancelled")));
+            dialog.SetContentView(layout);
+            dialog.Show();
+        }
+
+        void Connected(string name)
+        {
+            _connecting = false;
+            PlayerName = name;
+            Log.Info("PlayGames", "signed in as " + name);
+            _callbacks?.OnConnected(null);
+        }
+
+        void Fail(string why)
+        {
+            _connecting = false;
+            Log.Info("PlayGames", why + ": sign-in failed");
+            _failedListener?.OnConnectionFailed(new ConnectionResult(ConnectionResult.SignInRequired));
+        }
+
+        sealed class CancelListener : Java.Lang.Object, IDialogInterfaceOnCancelListener
+        {
+            readonly Action _onCancel;
+            public CancelListener(Action onCancel) { _onCancel = onCancel; }
+            public void OnCancel(IDialogInterface dialog) => _onCancel();
         }
     }
 }

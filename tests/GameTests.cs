@@ -1,0 +1,182 @@
+using System.Globalization;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace MastermindCrazy.Tests
+{
+    public class GameTests : PhoneTest
+    {
+        /// <summary>Menu, Start, the first start's tutorial and the notices: the round runs.</summary>
+        void StartGame()
+        {
+            ToMenu();
+            Do("tap btWsStart");
+            if (Screen.Contains("TutorialFragment1")) { Do("tap btNoSample"); Do("tap btTutorialClose"); }
+            PassNotices();
+        }
+
+        void PassNotices()
+        {
+            while (Regex.IsMatch(Screen, "NotifyView|NotificationView|TipsView"))
+                Do(Screen.Contains(" btnTipOK ") ? "tap btnTipOK" : "tap btnOK");
+        }
+
+        /// <summary>Wins the round being played and goes on to the next one; the new total.</summary>
+        int WinRound()
+        {
+            GuessSecret();
+            Until(" btnNextGame ");
+            Do("tap btnNextGame");
+            return int.Parse(Text("tvScore"));
+        }
+
+        string Text(string id) => Regex.Match(Screen, $" {id} \"([^\"]*)\"").Groups[1].Value;
+
+        /// <summary>The count shown on an item's button.</summary>
+        string Count(string image) => Regex.Match(Screen, $@"ItemToolbar - \[{image}\]\n *\d+ TextView - ""(\d+)""").Groups[1].Value;
+
+        int Revealed(string s) => Regex.Matches(s, @"SecretTile - \[(?!questionmarkcolor)").Count;
+
+        /// <summary>Tiles uncovered during the round (the final reveal adds none here).</summary>
+        int Uncovered() => Regex.Match(Screen, @"secretShadowLayout\n((?: +\d+ ImageView .*\n)*)").Groups[1].Value.Count(c => c == '\n');
+
+        string HintRows() => string.Join(",", Regex.Matches(Screen, @"GuessTile - \[\w+\]").Select(m => m.Value));
+
+        [Fact]
+        public void WonRoundShowsRoundScoreAndNextRoundAddsIt()
+        {
+            StartGame();
+            Assert.Equal(int.Parse(Text("tvCurrNum")) - 1, Lines("^LinearLayout ParentKeyRow_ly").Length);
+            Assert.NotEmpty(Lines(@"^ImageView - \[Key(Black|White)\]"));
+            GuessSecret();
+            Until(" btnNextGame ");
+            int round = int.Parse(Text("tvRoundScore"));
+            var bonus = Regex.Match(Screen, @"tvRoundBonus "" \+ (\d+) """);
+            Assert.True(round > 0);
+            Do("tap btnNextGame");
+            Assert.Equal((round + (bonus.Success ? int.Parse(bonus.Groups[1].Value) : 0)).ToString(), Text("tvScore"));
+            Assert.DoesNotContain("NextGameView", Screen);
+            Do("back");
+            Assert.Equal("2", Text("tvNum"));
+        }
+
+        [Fact]
+        public void RoundLostOnTimeRevealsTwoTilesEndsGameAndKeepsRecord()
+        {
+            StartGame();
+            int score = WinRound();
+            Until("GameOverView", 50000);
+            Assert.Equal(2, Uncovered());
+            Assert.Equal(4, Revealed(Screen));
+            Assert.Contains("tvDesc \"You didn't guess it correctly\"", Screen);
+            Assert.Contains($"tvScore \"{score}\"", Screen);
+            Assert.Contains("tvDesc2 \"NEW RECORD\"", Screen);
+            Do("tap btnOK");
+            Restart();
+            ToMenu();
+            Assert.Contains($"tvHighScore \"{score}\"", Screen);
+        }
+
+        [Fact]
+        public void ChallengeRoundShowsChallengeAndAppliesIt()
+        {
+            StartGame();
+            int challenge = Phone.OnUi(() => Main.MainGameObj.NxGameNo[0]);
+            for (int i = 1; i < challenge - 1; i++) WinRound();
+            int colours = Lines("^ChoiceToolbar ").Length, left = int.Parse(Text("tvGuessLeftNum"));
+            GuessSecret();
+            Until(" btnNextGame ");
+            Do("tap btnNextGame");
+            Assert.Contains("NextChallengeView", Screen);
+            string title = Text("txvTitle");
+            Do("tap btnOK");
+            Assert.DoesNotContain("NextChallengeView", Screen);
+            switch (title)
+            {
+                case "Added Color": Assert.Equal(colours + 1, Lines("^ChoiceToolbar ").Length); break;
+                case "Lesser Guess": Assert.Equal(left - 1, int.Parse(Text("tvGuessLeftNum"))); break;
+                case "Lesser Time": Assert.True(int.Parse(Text("tvTimeHolder").Split(':')[0]) < 45); break;
+                default: Assert.Fail("no such challenge: " + title); break;
+            }
+        }
+
+        [Fact]
+        public void InGameOptionsKeepPlayingRestartAndEnd()
+        {
+            StartGame();
+            WinRound();
+            string rows = HintRows();
+            Do("back");
+            Assert.Contains("GameOptionView", Screen);
+            Do("tap btnKeepPlay");
+            Assert.DoesNotContain("GameOptionView", Screen);
+            Assert.Equal(rows, HintRows());
+            string clock = Text("tvTimeHolder");
+            Until(s => !s.Contains($"tvTimeHolder \"{clock}\""));
+            Do("menu");
+            Assert.Equal("2", Text("tvNum"));
+            Do("tap btnRestartGame");
+            PassNotices();
+            Assert.Equal("0", Text("tvScore"));
+            Do("back");
+            Assert.Equal("1", Text("tvNum"));
+            Do("tap btnEndGame");
+            Until(" btWsStart ");
+            Assert.True(Phone.OnUi(() => Main.MainGameObj.GameOver));
+        }
+
+        [Fact]
+        public void ItemsRevealSecretTileAndWandUsesOne()
+        {
+            StartGame();
+            Do("tap " + Lines(@"^ItemToolbar - \[RevealSecret\]")[0]);
+            Do("tap " + Lines(@"^SecretTile - \[questionmarkcolor\]")[0]);
+            Until(s => Revealed(s) == 1, 3000);
+            Assert.Equal("2", Count("RevealSecret"));
+            Do("tap " + Lines(@"^ItemToolbar - \[RevealKey\]")[0]);
+            Do("tap " + Lines("^LinearLayout ParentKeyRow_ly")[0]);
+            Assert.Equal("2", Count("RevealKey"));
+            Assert.Equal("2", Count("RevealSecret"));
+        }
+
+        [Fact]
+        public void SoundSettingIsRememberedAfterRestart()
+        {
+            ToMenu();
+            Do("tap btWsSetting");
+            Assert.Contains("cb_sound [shieldcheckedcolor]", Screen);
+            Do("tap cb_sound");
+            Assert.Contains("cb_sound [shieldcolor]", Screen);
+            Restart();
+            ToMenu();
+            Do("tap btWsSetting");
+            Assert.Contains("cb_sound [shieldcolor]", Screen);
+            Assert.False(Phone.OnUi(() => Main.SoundEnabled));
+        }
+
+        [Fact]
+        public void RecordSavedUnderGermanCultureIsReadBack()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+                Phone.OnUi(() => CultureInfo.CurrentCulture = new CultureInfo("de-DE"));
+                StartGame();
+                int score = WinRound();
+                Do("back");
+                Do("tap btnEndGame");
+                Until(" btWsStart ");
+                Restart();
+                ToMenu();
+                Assert.Contains($"tvHighScore \"{score}\"", Screen);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+                CultureInfo.DefaultThreadCurrentCulture = null;
+            }
+        }
+    }
+}
