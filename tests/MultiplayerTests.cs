@@ -38,9 +38,7 @@ namespace MastermindCrazy.Tests
                 _p.BeginOutputReadLine();
                 _p.BeginErrorReadLine();
                 Wait(0, 30000); // the start's screen
-                // The first sign-in on a phone asks for an account: take the one offered.
-                if (Until(s => s.Contains("Logged in as") || s.Contains("Choose an account"), 40000).Contains("Choose an account"))
-                    Do("tap " + No(Screen, "^\\d+ Button - \"OK\"$"));
+                Until(s => s.Contains(" btWsStart "), 40000);
             }
 
             void Add(string line, bool stdout)

@@ -66,11 +66,15 @@ namespace MastermindCrazy.Tests
             return SignedInMenu();
         }
 
-        /// <summary>Waits for the signed-in menu, taking OK on the account chooser of a first sign-in.</summary>
+        /// <summary>Waits for the menu and signs in, taking the account offered on a first sign-in.</summary>
         protected string SignedInMenu()
         {
-            if (Until(s => s.Contains("Logged in as") || s.Contains("Choose an account")).Contains("Choose an account"))
-                Do("tap " + Lines("^Button - \"OK\"$")[0]);
+            if (!Until(s => s.Contains(" btWsStart ") && (s.Contains("Logged in as") || s.Contains(" btWsGoogleSignIn"))).Contains("Logged in as"))
+            {
+                Do("tap btWsGoogleSignIn");
+                if (Until(s => s.Contains("Choose an account") || s.Contains("Logged in as")).Contains("Choose an account"))
+                    Do("tap " + Lines("^Button - \"OK\"$")[0]);
+            }
             return Until(s => s.Contains(" btWsStart ") && s.Contains("Logged in as"));
         }
 

@@ -34,9 +34,11 @@ namespace MastermindCrazy.Tests
         public void SignInButtonSignsInAndRecordsOpenLeaderboard()
         {
             Screen = Phone.Start();
-            AnswerChooser("Cancel");
             Assert.Contains(" btWsGoogleSignIn", Until(" btWsStart "));
             Assert.DoesNotContain("Logged in as", Screen);
+            Do("tap btWsGoogleSignIn");
+            AnswerChooser("Cancel");
+            Assert.Contains(" btWsGoogleSignIn", Until(" btWsStart "));
             Do("tap btWsGoogleSignIn");
             AnswerChooser("OK");
             Until("tvLoginUserName \"Logged in as Tester\"");
@@ -49,7 +51,6 @@ namespace MastermindCrazy.Tests
         public void RecordsSignInFirstWhenSignedOut()
         {
             Screen = Phone.Start();
-            AnswerChooser("Cancel");
             Until(" btWsStart ");
             Do("tap btWsRecord");
             Assert.Empty(Phone.Intents);

@@ -291,7 +291,10 @@ namespace Android.App
 
         public void Dismiss() { Dialog?.Dismiss(); }
 
-        /// <summary>Runs at commit: OnCreate, the dialog, OnCreateView into it, OnStart, then the window opens.</summary>
+        /// <summary>The window opens here, so what a subclass does after base.OnStart() comes over it.</summary>
+        public override void OnStart() { base.OnStart(); Dialog?.Show(); }
+
+        /// <summary>Runs at commit: OnCreate, the dialog, OnCreateView into it, then OnStart, which opens the window.</summary>
         internal void CreateAndShow()
         {
             OnCreate(null);
@@ -302,7 +305,6 @@ namespace Android.App
             if (View != null) Dialog.SetContentView(View);
             OnStart();
             if (Activity.Resumed) OnResume();
-            Dialog.Show();
         }
 
         internal void DialogDismissed()

@@ -64,8 +64,9 @@ namespace Android.Gms.Common.Apis
     /// <summary>
     /// Connects on the UI thread as the local player named by the setting STANDIN_PLAYER_NAME;
     /// an empty name means the phone has no account, and the connection fails. Until an account
-    /// has been chosen on this phone (remembered in the data folder), a connect first opens an
-    /// account chooser over the activity: OK chooses and connects, Cancel or Back fails.
+    /// has been chosen on this phone (remembered in the data folder), a connect asked for by the
+    /// player (the activity is running) first opens an account chooser over the activity: OK
+    /// chooses and connects, Cancel or Back fails; one made while the activity starts up fails.
     /// </summary>
     public class GoogleApiClient : Java.Lang.Object
     {
@@ -110,12 +111,14 @@ namespace Android.Gms.Common.Apis
         {
             if (IsConnected || _connecting) return;
             _connecting = true;
+            bool asked = (_context as Activity)?.Resumed == true;
             new Handler(Looper.MainLooper).Post(() =>
             {
                 string name = StandIn.Settings.PlayerName;
                 if (string.IsNullOrWhiteSpace(name)) Fail("no account on this phone");
                 else if (File.Exists(ChosenFile)) Connected(File.ReadAllText(ChosenFile).Trim());
-                else ChooseAccount(name);
+                else if (asked) ChooseAccount(name);
+                else Fail("no account chosen yet");
             });
         }
 
