@@ -76,6 +76,8 @@ namespace MastermindCrazy.Tests
             Restart();
             ToMenu();
             Assert.Contains($"tvHighScore \"{score}\"", Screen);
+            Do("tap btWsRecord"); // the game over submitted the score to the leaderboard
+            Assert.Contains($"1. Tester {score}", Phone.Intents.Last().ToString());
         }
 
         [Fact]
