@@ -12,7 +12,6 @@ namespace Android.App
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ActivityAttribute : Attribute
     {
-        public string Label { get; set; }
         public string Icon { get; set; }
         public string Theme { get; set; }
         public bool MainLauncher { get; set; }
@@ -51,10 +50,8 @@ namespace Android.App
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnStart() { }
-        protected virtual void OnRestart() { }
         protected virtual void OnResume() { }
         protected virtual void OnPause() { }
-        protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
         protected virtual void OnSaveInstanceState(Bundle outState) { }
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
@@ -77,12 +74,11 @@ namespace Android.App
 
         internal void PerformCreate(Bundle b) { Content = new FrameLayout(this); OnCreate(b); }
         internal void PerformStart() { Started = true; OnStart(); }
-        internal void PerformRestart() { OnRestart(); PerformStart(); }
-        internal void PerformResume() { Resumed = true; OnResume(); FragmentManager.Each(f => f.OnResume()); }
-        internal void PerformPause() { Resumed = false; FragmentManager.Each(f => f.OnPause()); OnPause(); }
-        internal void PerformStop() { Started = false; FragmentManager.Each(f => f.OnStop()); OnStop(); }
+        internal void PerformResume() { Resumed = true; OnResume(); }
+        internal void PerformPause() { Resumed = false; OnPause(); }
+        internal void PerformStop() { Started = false; }
         internal void PerformSaveInstanceState(Bundle b) { OnSaveInstanceState(b); }
-        internal void PerformDestroy() { Destroyed = true; FragmentManager.Each(f => { f.OnDestroyView(); f.OnDestroy(); }); OnDestroy(); }
+        internal void PerformDestroy() { Destroyed = true; OnDestroy(); }
 
         public void SetContentView(int layoutResID)
         {
@@ -99,18 +95,11 @@ namespace Android.App
         public View FindViewById(int id) => Content?.FindViewById(id);
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
 
-        /// <summary>The UI looper of this activity's phone (a disposed phone's looper drops the work).</summary>
-        internal Looper UiLooper => OwnerPhone?.Looper ?? Looper.MainLooper;
-
-        public void RunOnUiThread(Action action)
-        {
-            if (UiLooper.IsCurrentThread) action();
-            else new Handler(UiLooper).Post(action);
-        }
+        public void RunOnUiThread(Action action) { UiLooper.RunOrPost(action); }
 
         public void RunOnUiThread(Java.Lang.IRunnable action) { RunOnUiThread(action.Run); }
 
-        public void StartActivityForResult(Intent intent, int requestCode) { Phone?.StartActivity(this, intent, requestCode); }
+        public void StartActivityForResult(Intent intent, int requestCode) { Phone?.StartActivity(intent); }
 
         sealed class WindowManagerImpl : Java.Lang.Object, IWindowManager
         {
@@ -126,15 +115,12 @@ namespace Android.App
         internal DialogFragment Fragment;
         internal View ContentView;
 
-        public Dialog(Context context) : this(context, 0) { }
-        public Dialog(Context context, int themeResId)
+        public Dialog(Context context)
         {
             Context = context;
-            Window = new Window(this);
-            var c = context;
-            while (c is ContextThemeWrapper w) c = w.BaseContext;
-            _phone = c?.Phone;
-            Owner = c as Activity ?? _phone?.CurrentActivity;
+            Window = new Window();
+            _phone = context?.Phone;
+            Owner = LayoutInflater.ActivityOf(context) ?? _phone?.CurrentActivity;
         }
 
         readonly StandIn.Phone _phone;
@@ -144,21 +130,16 @@ namespace Android.App
         public Window Window { get; }
         public bool IsShowing { get; private set; }
         public bool Cancelable { get; private set; } = true;
-        public bool CanceledOnTouchOutside { get; private set; } = true;
 
         Looper UiLooper => _phone?.Looper ?? Looper.MainLooper;
 
-        void OnUi(Action a)
-        {
-            if (UiLooper.IsCurrentThread) a();
-            else new Handler(UiLooper).Post(a);
-        }
+        void OnUi(Action a) { UiLooper.RunOrPost(a); }
 
         public void SetContentView(View view) { ContentView = view; }
         public void SetContentView(int layoutResID) { ContentView = new LayoutInflater(Context).Inflate(layoutResID, null); }
         public T FindViewById<T>(int id) where T : View => (T)ContentView?.FindViewById(id);
         public void SetCancelable(bool flag) { Cancelable = flag; }
-        public void SetCanceledOnTouchOutside(bool cancel) { CanceledOnTouchOutside = cancel; }
+        public void SetCanceledOnTouchOutside(bool cancel) { }
         public void SetOnKeyListener(IDialogInterfaceOnKeyListener listener) { _keyListener = listener; }
         public void SetOnCancelListener(IDialogInterfaceOnCancelListener listener) { _cancelListener = listener; }
 
@@ -209,8 +190,8 @@ namespace Android.App
         {
             if (_keyListener != null)
             {
-                if (_keyListener.OnKey(this, Keycode.Back, new KeyEvent(KeyEventActions.Down, Keycode.Back))) return;
-                if (_keyListener.OnKey(this, Keycode.Back, new KeyEvent(KeyEventActions.Up, Keycode.Back))) return;
+                if (_keyListener.OnKey(this, Keycode.Back, new KeyEvent(KeyEventActions.Down))) return;
+                if (_keyListener.OnKey(this, Keycode.Back, new KeyEvent(KeyEventActions.Up))) return;
             }
             if (Cancelable) Cancel();
         }
@@ -250,11 +231,6 @@ namespace Android.App
         public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
         public virtual void OnStart() { }
-        public virtual void OnResume() { }
-        public virtual void OnPause() { }
-        public virtual void OnStop() { }
-        public virtual void OnDestroyView() { }
-        public virtual void OnDestroy() { }
     }
 
     public enum DialogFragmentStyle { Normal = 0, NoTitle = 1, NoFrame = 2, NoInput = 3, NormalWithTitle = 4 }
@@ -266,8 +242,6 @@ namespace Android.App
         public DialogFragment() { }
 
         public Dialog Dialog { get; private set; }
-        public int Theme { get; private set; }
-        public DialogFragmentStyle Style { get; private set; }
 
         public bool Cancelable
         {
@@ -277,11 +251,9 @@ namespace Android.App
 
         internal override bool Shown() => Dialog != null && Dialog.IsShowing;
 
-        public void SetStyle(DialogFragmentStyle style, int theme) { Style = style; Theme = theme; }
+        public void SetStyle(DialogFragmentStyle style, int theme) { }
 
-        public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity, Theme);
         public virtual void OnCancel(IDialogInterface dialog) { }
-        public virtual void OnDismiss(IDialogInterface dialog) { }
 
         public int Show(FragmentTransaction transaction, string tag)
         {
@@ -298,18 +270,16 @@ namespace Android.App
         internal void CreateAndShow()
         {
             OnCreate(null);
-            Dialog = OnCreateDialog(null);
+            Dialog = new Dialog(Activity);
             Dialog.Fragment = this;
             Dialog.SetCancelable(_cancelable);
             View = OnCreateView(new LayoutInflater(Activity), null, null);
             if (View != null) Dialog.SetContentView(View);
             OnStart();
-            if (Activity.Resumed) OnResume();
         }
 
         internal void DialogDismissed()
         {
-            OnDismiss(Dialog);
             if (IsAdded) Activity.FragmentManager.BeginTransaction().Remove(this).Commit();
         }
     }
@@ -322,22 +292,19 @@ namespace Android.App
 
         internal FragmentManager(Activity activity) { _activity = activity; }
 
-        internal void Each(Action<Fragment> a) { foreach (var f in Added.ToList()) a(f); }
-
         public Fragment FindFragmentById(int id) => Added.LastOrDefault(f => f.Id == id);
         public Fragment FindFragmentByTag(string tag) => tag == null ? null : Added.LastOrDefault(f => f.Tag == tag);
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
         /// <summary>Adds a fragment: OnCreate, then OnCreateView into the container found by id in the activity's window.</summary>
-        internal void AddNow(Fragment f, int containerViewId, string tag, ViewGroup container = null)
+        internal void AddNow(Fragment f, int containerViewId, string tag)
         {
             Attach(f, containerViewId, tag);
             f.OnCreate(null);
-            container ??= containerViewId == 0 ? null : _activity.FindViewById(containerViewId) as ViewGroup;
+            var container = containerViewId == 0 ? null : _activity.FindViewById(containerViewId) as ViewGroup;
             f.View = f.OnCreateView(new LayoutInflater(_activity), container, null);
             if (f.View != null && container != null && f.View.Parent == null) container.AddView(f.View);
             if (_activity.Started) f.OnStart();
-            if (_activity.Resumed) f.OnResume();
         }
 
         internal void Attach(Fragment f, int id, string tag)
@@ -355,11 +322,7 @@ namespace Android.App
             if (!Added.Remove(f)) return;
             f.IsAdded = false;
             if (f is DialogFragment d && d.Dialog != null && d.Dialog.IsShowing) d.Dialog.Dismiss();
-            if (_activity.Resumed) f.OnPause();
-            if (_activity.Started) f.OnStop();
-            f.OnDestroyView();
             (f.View?.Parent as ViewGroup)?.RemoveView(f.View);
-            f.OnDestroy();
         }
     }
 
@@ -398,9 +361,7 @@ namespace Android.App
             if (_committed) throw new InvalidOperationException("commit already called");
             _committed = true;
             void Run() { foreach (var op in _ops) op(); }
-            var ui = _manager.Activity.UiLooper;
-            if (ui.IsCurrentThread) Run();
-            else new Handler(ui).Post(Run);
+            _manager.Activity.UiLooper.RunOrPost(Run);
             return 0;
         }
     }

@@ -39,7 +39,10 @@ namespace Android.Content
         /// <summary>The phone this context lives on (work left over from a disposed phone touches nothing).</summary>
         internal virtual StandIn.Phone Phone => StandIn.Phone.Current;
 
-        public virtual void StartActivity(Intent intent) { Phone?.StartActivity(this, intent, -1); }
+        /// <summary>The UI looper of this context's phone (a disposed phone's looper drops the work).</summary>
+        internal Looper UiLooper => Phone?.Looper ?? Looper.MainLooper;
+
+        public virtual void StartActivity(Intent intent) { Phone?.StartActivity(intent); }
 
         public Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter)
         {
@@ -94,7 +97,6 @@ namespace Android.Content
         public Intent SetType(string type) { Type = type; return this; }
         public Intent PutExtra(string name, string value) { _extras[name] = value; return this; }
         public Intent PutExtra(string name, IParcelable value) { _extras[name] = value; return this; }
-        public string GetStringExtra(string name) => _extras.TryGetValue(name, out var v) ? v as string : null;
         public IParcelable GetParcelableExtra(string name) => _extras.TryGetValue(name, out var v) ? v as IParcelable : null;
 
         public static Intent CreateChooser(Intent target, string title)
@@ -143,11 +145,6 @@ namespace Android.Content
         void OnCancel(IDialogInterface dialog);
     }
 
-    public interface IDialogInterfaceOnDismissListener
-    {
-        void OnDismiss(IDialogInterface dialog);
-    }
-
     public interface IDialogInterfaceOnKeyListener
     {
         bool OnKey(IDialogInterface dialog, Keycode keyCode, KeyEvent e);
@@ -158,7 +155,6 @@ namespace Android.Content
         string GetString(string key, string defValue);
         int GetInt(string key, int defValue);
         bool GetBoolean(string key, bool defValue);
-        bool Contains(string key);
         ISharedPreferencesEditor Edit();
     }
 
@@ -168,9 +164,7 @@ namespace Android.Content
         ISharedPreferencesEditor PutInt(string key, int value);
         ISharedPreferencesEditor PutString(string key, string value);
         ISharedPreferencesEditor Remove(string key);
-        ISharedPreferencesEditor Clear();
         bool Commit();
-        void Apply();
     }
 
     /// <summary>Preferences kept in a file: one "type key value" line per entry (tab separated, escaped).</summary>
@@ -227,14 +221,12 @@ namespace Android.Content
         public string GetString(string key, string defValue) => Get(key, defValue);
         public int GetInt(string key, int defValue) => Get(key, defValue);
         public bool GetBoolean(string key, bool defValue) => Get(key, defValue);
-        public bool Contains(string key) { lock (_values) return _values.ContainsKey(key); }
         public ISharedPreferencesEditor Edit() => new Editor(this);
 
-        bool Save(Dictionary<string, object> changes, HashSet<string> removed, bool clear)
+        bool Save(Dictionary<string, object> changes, HashSet<string> removed)
         {
             lock (_values)
             {
-                if (clear) _values.Clear();
                 foreach (var k in removed) _values.Remove(k);
                 foreach (var c in changes) _values[c.Key] = c.Value;
                 var sb = new StringBuilder();
@@ -257,7 +249,6 @@ namespace Android.Content
             readonly FileSharedPreferences _prefs;
             readonly Dictionary<string, object> _changes = new Dictionary<string, object>();
             readonly HashSet<string> _removed = new HashSet<string>();
-            bool _clear;
             public Editor(FileSharedPreferences prefs) { _prefs = prefs; }
             public ISharedPreferencesEditor PutBoolean(string key, bool value) { _changes[key] = value; return this; }
             public ISharedPreferencesEditor PutInt(string key, int value) { _changes[key] = value; return this; }
@@ -268,9 +259,7 @@ namespace Android.Content
                 return this;
             }
             public ISharedPreferencesEditor Remove(string key) { _changes.Remove(key); _removed.Add(key); return this; }
-            public ISharedPreferencesEditor Clear() { _clear = true; return this; }
-            public bool Commit() => _prefs.Save(_changes, _removed, _clear);
-            public void Apply() { Commit(); }
+            public bool Commit() => _prefs.Save(_changes, _removed);
         }
     }
 }
@@ -286,7 +275,6 @@ namespace Android.Content.PM
     {
         public string PackageName { get; internal set; }
         public string VersionName { get; internal set; }
-        public int VersionCode { get; internal set; }
     }
 
     /// <summary>Answers from Properties/AndroidManifest.xml in the app's output folder.</summary>
@@ -304,12 +292,10 @@ namespace Android.Content.PM
                 string path = Path.Combine(StandIn.Phone.AppDir, "Properties", "AndroidManifest.xml");
                 if (File.Exists(path))
                 {
-                    XNamespace a = "http://schemas.android.com/apk/res/android";
+                    var a = LayoutInflater.A;
                     var root = XDocument.Load(path).Root;
                     info.PackageName = (string)root.Attribute("package");
                     info.VersionName = (string)root.Attribute(a + "versionName");
-                    int.TryParse((string)root.Attribute(a + "versionCode"), out int code);
-                    info.VersionCode = code;
                 }
                 return manifest = info;
             }
@@ -420,10 +406,10 @@ namespace Android.Content.Res
             return null;
         }
 
-        internal static string FilePath(string folder, int id, string kind)
+        internal static string FilePath(string kind, int id)
         {
             string name = NameOf(kind, id);
-            return name == null ? null : Path.Combine(StandIn.Phone.AppDir, "Resources", folder, name + ".xml");
+            return name == null ? null : Path.Combine(StandIn.Phone.AppDir, "Resources", kind, name + ".xml");
         }
 
         string Find(string kind, int id)

@@ -34,9 +34,7 @@ namespace Java.Lang
                 return handles.TryGetValue(handle, out var w) && w.TryGetTarget(out var o) ? o as T : null;
         }
 
-        public void Dispose() { Dispose(true); }
-
-        protected virtual void Dispose(bool disposing) { }
+        public void Dispose() { }
 
         public static implicit operator Object(string s) => s == null ? null : new StringObject(s);
     }

@@ -38,8 +38,7 @@ namespace Android.Graphics.Drawables
 {
     public abstract class Drawable : Java.Lang.Object
     {
-        public int[] Bounds { get; private set; } = new int[4];
-        public void SetBounds(int left, int top, int right, int bottom) { Bounds = new[] { left, top, right, bottom }; }
+        public void SetBounds(int left, int top, int right, int bottom) { }
     }
 
     /// <summary>A drawable that only carries its resource id (no images here).</summary>
@@ -136,13 +135,10 @@ namespace Android.Media
             lock (_resources)
             {
                 if (!_resources.ContainsKey(soundID)) return 0;
-                _plays[soundID] = PlayCount(soundID) + 1;
+                _plays[soundID] = _plays.GetValueOrDefault(soundID) + 1;
                 return ++_streams;
             }
         }
-
-        public int PlayCount(int soundID) { lock (_resources) return _plays.TryGetValue(soundID, out int n) ? n : 0; }
-        public int TotalPlays { get { lock (_resources) { int n = 0; foreach (var p in _plays.Values) n += p; return n; } } }
     }
 }
 
@@ -167,7 +163,6 @@ namespace Android.Util
             return 0;
         }
         public static int Error(string tag, string msg) => Write("E", tag, msg);
-        public static int Warn(string tag, string msg) => Write("W", tag, msg);
         public static int Info(string tag, string msg) => Write("I", tag, msg);
         public static int Debug(string tag, string msg) => Write("D", tag, msg);
     }

@@ -29,13 +29,9 @@ namespace Android.OS
     public class Message : Java.Lang.Object
     {
         public int What { get; set; }
-        public int Arg1 { get; set; }
-        public int Arg2 { get; set; }
-        public Java.Lang.Object Obj { get; set; }
-        public Handler Target { get; set; }
+        internal Handler Target { get; set; }
         internal Action Callback;
         internal long When;
-        internal long Seq;
     }
 
     /// <summary>A message queue run by one thread; work is ordered by due time (real clock) then by posting order.</summary>
@@ -44,17 +40,15 @@ namespace Android.OS
         [ThreadStatic] static Looper current;
         static readonly List<Looper> live = new List<Looper>();
         readonly List<Message> _queue = new List<Message>();
-        long _seq;
         bool _quit;
 
         public static Looper MainLooper { get; internal set; }
         public static Looper MyLooper() => current;
-        public System.Threading.Thread Thread { get; private set; }
         public bool IsCurrentThread => current == this;
 
         internal static Looper Prepare()
         {
-            current = new Looper { Thread = System.Threading.Thread.CurrentThread };
+            current = new Looper();
             lock (live) live.Add(current);
             return current;
         }
@@ -73,13 +67,19 @@ namespace Android.OS
             {
                 if (_quit) return false;
                 m.When = SystemClock.ElapsedRealtime() + Math.Max(0, delayMillis);
-                m.Seq = ++_seq;
                 int i = _queue.Count;
                 while (i > 0 && _queue[i - 1].When > m.When) i--;
                 _queue.Insert(i, m);
                 Monitor.PulseAll(_queue);
                 return true;
             }
+        }
+
+        /// <summary>Runs the work at once on this looper's thread, else posts it there.</summary>
+        internal void RunOrPost(Action a)
+        {
+            if (IsCurrentThread) a();
+            else new Handler(this).Post(a);
         }
 
         internal void Remove(Predicate<Message> match)
@@ -144,8 +144,6 @@ namespace Android.OS
 
         public bool Post(Action action) => PostDelayed(action, 0);
         public bool PostDelayed(Action action, long delayMillis) => Looper.Enqueue(new Message { Target = this, Callback = action }, delayMillis);
-        public bool Post(Java.Lang.IRunnable r) => Post(r.Run);
-        public bool PostDelayed(Java.Lang.IRunnable r, long delayMillis) => PostDelayed(r.Run, delayMillis);
 
         public Message ObtainMessage(int what) => new Message { What = what, Target = this };
 

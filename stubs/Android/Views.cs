@@ -28,9 +28,8 @@ namespace Android.Views
 
     public class KeyEvent : Java.Lang.Object
     {
-        public KeyEvent(KeyEventActions action, Keycode code) { Action = action; KeyCode = code; }
+        public KeyEvent(KeyEventActions action) { Action = action; }
         public KeyEventActions Action { get; }
-        public Keycode KeyCode { get; }
     }
 
     public class MotionEvent : Java.Lang.Object
@@ -55,18 +54,7 @@ namespace Android.Views
             bool OnTouch(View v, MotionEvent e);
         }
 
-        public class LongClickEventArgs : EventArgs
-        {
-            public LongClickEventArgs(bool handled) { Handled = handled; }
-            public bool Handled { get; set; }
-        }
-
-        public class TouchEventArgs : EventArgs
-        {
-            public TouchEventArgs(bool handled, MotionEvent e) { Handled = handled; Event = e; }
-            public bool Handled { get; set; }
-            public MotionEvent Event { get; }
-        }
+        public class LongClickEventArgs : EventArgs { }
 
         public Context Context { get; }
         public Resources Resources => Context?.Resources ?? Resources.Instance;
@@ -79,10 +67,7 @@ namespace Android.Views
         public float Alpha { get; set; } = 1f;
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
         public IViewParent Parent { get; internal set; }
-        public int MinimumWidth { get; private set; }
-        public int[] Padding { get; private set; } = new int[4];
         public int BackgroundResource { get; private set; }
-        public Android.Graphics.Color? BackgroundColor { get; private set; }
         public Android.Views.Animations.Animation Animation { get; private set; }
         public IBinder WindowToken { get; } = new Token();
 
@@ -104,52 +89,27 @@ namespace Android.Views
 
         public event EventHandler Click;
         public event EventHandler<LongClickEventArgs> LongClick;
-        public event EventHandler<TouchEventArgs> Touch;
 
         internal bool HasClick => Click != null;
         internal bool HasLongClick => LongClick != null;
 
-        public virtual bool PerformClick()
-        {
-            if (Click == null) return false;
-            Click(this, EventArgs.Empty);
-            return true;
-        }
+        internal void PerformClick() { Click?.Invoke(this, EventArgs.Empty); }
+        internal void PerformLongClick() { LongClick?.Invoke(this, new LongClickEventArgs()); }
 
-        public virtual bool PerformLongClick()
-        {
-            if (LongClick == null) return false;
-            var e = new LongClickEventArgs(true);
-            LongClick(this, e);
-            return e.Handled;
-        }
-
-        /// <summary>A tap's touch: the touch listener, then the Touch event; true when consumed.</summary>
-        internal bool DispatchTouch(MotionEvent e)
-        {
-            if (_touchListener != null && _touchListener.OnTouch(this, e)) return true;
-            if (Touch != null)
-            {
-                var args = new TouchEventArgs(true, e);
-                Touch(this, args);
-                return args.Handled;
-            }
-            return false;
-        }
+        /// <summary>A tap's touch: the touch listener; true when consumed.</summary>
+        internal bool DispatchTouch(MotionEvent e) => _touchListener != null && _touchListener.OnTouch(this, e);
 
         public void SetOnTouchListener(IOnTouchListener l) { _touchListener = l; }
         public virtual View FindViewById(int id) => id != 0 && id == Id ? this : null;
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
         public virtual View FindViewWithTag(Java.Lang.Object tag) => tag != null && tag.Equals(Tag) ? this : null;
-        public void SetBackgroundResource(int resid) { BackgroundResource = resid; BackgroundColor = null; }
-        public void SetBackgroundColor(Android.Graphics.Color color) { BackgroundColor = color; BackgroundResource = 0; }
-        public void SetPadding(int left, int top, int right, int bottom) { Padding = new[] { left, top, right, bottom }; }
-        public void SetMinimumWidth(int minWidth) { MinimumWidth = minWidth; }
+        public void SetBackgroundResource(int resid) { BackgroundResource = resid; }
+        public void SetBackgroundColor(Android.Graphics.Color color) { BackgroundResource = 0; }
+        public void SetPadding(int left, int top, int right, int bottom) { }
+        public void SetMinimumWidth(int minWidth) { }
 
         /// <summary>The UI looper of the phone this view's context lives on.</summary>
-        internal Looper UiLooper => Context?.Phone?.Looper ?? Looper.MainLooper;
-        public bool Post(Action action) => new Handler(UiLooper).Post(action);
-        public bool PostDelayed(Action action, long delayMillis) => new Handler(UiLooper).PostDelayed(action, delayMillis);
+        internal Looper UiLooper => Context?.UiLooper ?? Looper.MainLooper;
 
         public void StartAnimation(Android.Views.Animations.Animation animation)
         {
@@ -182,7 +142,6 @@ namespace Android.Views
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int FillParent = -1;
             public const int WrapContent = -2;
             public LayoutParams(int width, int height) { Width = width; Height = height; }
             public int Width { get; set; }
@@ -192,7 +151,6 @@ namespace Android.Views
         // The app touches views from worker threads too: the child list is locked and read as a snapshot.
         public int ChildCount { get { lock (_children) return _children.Count; } }
         public View GetChildAt(int index) { lock (_children) return index >= 0 && index < _children.Count ? _children[index] : null; }
-        internal int IndexOfChild(View child) { lock (_children) return _children.IndexOf(child); }
         internal IReadOnlyList<View> Children { get { lock (_children) return _children.ToArray(); } }
 
         protected virtual LayoutParams GenerateDefaultLayoutParams() => new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
@@ -259,12 +217,11 @@ namespace Android.Views
 
     public class Window : Java.Lang.Object
     {
-        internal Window(Java.Lang.Object owner) { }
+        internal Window() { }
         public WindowManagerLayoutParams Attributes { get; } = new WindowManagerLayoutParams();
-        public bool NoTitle { get; private set; }
         public void SetLayout(int width, int height) { Attributes.Width = width; Attributes.Height = height; }
         public void SetWindowAnimations(int resId) { Attributes.WindowAnimations = resId; }
-        public bool RequestFeature(WindowFeatures featureId) { NoTitle |= featureId == WindowFeatures.NoTitle; return true; }
+        public bool RequestFeature(WindowFeatures featureId) => true;
     }
 
     public interface IWindowManager
@@ -279,9 +236,8 @@ namespace Android.Views
 
     public class ContextThemeWrapper : Context
     {
-        public ContextThemeWrapper(Context @base, int themeResId) { BaseContext = @base; ThemeResId = themeResId; }
+        public ContextThemeWrapper(Context @base, int themeResId) { BaseContext = @base; }
         public Context BaseContext { get; }
-        public int ThemeResId { get; }
         internal override StandIn.Phone Phone => BaseContext?.Phone;
         public override void StartActivity(Intent intent) { BaseContext.StartActivity(intent); }
     }
@@ -291,7 +247,7 @@ namespace Android.Views
     /// <summary>Builds views from Resources/layout/&lt;Name&gt;.xml (rules in CONTRACTS.md).</summary>
     public class LayoutInflater : Java.Lang.Object
     {
-        static readonly XNamespace A = "http://schemas.android.com/apk/res/android";
+        internal static readonly XNamespace A = "http://schemas.android.com/apk/res/android";
 
         protected internal LayoutInflater(Context context) { Context = context; }
 
@@ -301,7 +257,7 @@ namespace Android.Views
 
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
-            string path = Resources.FilePath("layout", resource, "layout");
+            string path = Resources.FilePath("layout", resource);
             if (path == null || !File.Exists(path))
                 throw new Resources.NotFoundException("layout " + (Resources.NameOf("layout", resource) ?? "#0x" + resource.ToString("x")) + " (" + path + ")");
             var xml = XDocument.Load(path).Root;
@@ -316,7 +272,7 @@ namespace Android.Views
             return view;
         }
 
-        static Android.App.Activity ActivityOf(Context c)
+        internal static Android.App.Activity ActivityOf(Context c)
         {
             while (c is ContextThemeWrapper w) c = w.BaseContext;
             return c as Android.App.Activity;
@@ -335,7 +291,7 @@ namespace Android.Views
                 return inc;
             }
             if (tag == "fragment") return CreateFragment(e, parent);
-            var view = NewView(tag, e);
+            var view = NewView(tag);
             Apply(view, e, parent);
             if (view is ViewGroup g)
                 foreach (var c in e.Elements()) Build(c, g);
@@ -363,7 +319,6 @@ namespace Android.Views
             if (id != 0) view.Id = id;
             view.LayoutParameters = LayoutParamsFor(parent, e);
             if (activity.Started) fragment.OnStart();
-            if (activity.Resumed) fragment.OnResume();
             return view;
         }
 
@@ -378,11 +333,11 @@ namespace Android.Views
             return null;
         }
 
-        View NewView(string tag, XElement e)
+        View NewView(string tag)
         {
             Type type = tag.Contains('.') ? FindType(tag) : typeof(View).Assembly.GetType("Android.Widget." + tag) ?? typeof(View).Assembly.GetType("Android.Views." + tag);
             if (type == null || !typeof(View).IsAssignableFrom(type)) throw new InvalidOperationException("unknown view tag <" + tag + ">");
-            var attrs = new AttributeSet(e);
+            var attrs = new AttributeSet();
             var ctor2 = type.GetConstructor(new[] { typeof(Context), typeof(IAttributeSet) });
             try
             {
@@ -470,12 +425,8 @@ namespace Android.Views
             }
         }
 
-        /// <summary>The element's attributes, handed to (Context, IAttributeSet) constructors (the inflater applies them itself).</summary>
-        sealed class AttributeSet : Java.Lang.Object, IAttributeSet
-        {
-            public AttributeSet(XElement e) { Element = e; }
-            internal XElement Element { get; }
-        }
+        /// <summary>Handed to (Context, IAttributeSet) constructors; the inflater applies the element's attributes itself.</summary>
+        sealed class AttributeSet : Java.Lang.Object, IAttributeSet { }
     }
 }
 
@@ -568,9 +519,9 @@ namespace Android.Views.Animations
         /// <summary>An animation whose duration is the longest android:duration in Resources/anim/&lt;Name&gt;.xml (default 300 ms).</summary>
         public static Animation LoadAnimation(Context context, int id)
         {
-            string path = Resources.FilePath("anim", id, "anim");
+            string path = Resources.FilePath("anim", id);
             if (path == null || !File.Exists(path)) throw new Resources.NotFoundException("anim #0x" + id.ToString("x") + " (" + path + ")");
-            XNamespace a = "http://schemas.android.com/apk/res/android";
+            var a = LayoutInflater.A;
             var root = XDocument.Load(path).Root;
             long duration = 0, offset = 0;
             foreach (var e in root.DescendantsAndSelf())

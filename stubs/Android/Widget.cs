@@ -61,13 +61,10 @@ namespace Android.Widget
         }
         public Android.Text.Method.IMovementMethod MovementMethod { get; set; }
         public GravityFlags Gravity { get; set; }
-        public Android.Graphics.Color TextColor { get; private set; }
-        public float TextSize { get; private set; } = 14;
-        public Drawable[] CompoundDrawables { get; private set; } = new Drawable[4];
 
-        public void SetTextColor(Android.Graphics.Color color) { TextColor = color; }
-        public void SetTextSize(ComplexUnitType unit, float size) { TextSize = TypedValue.ApplyDimension(unit, size, new DisplayMetrics()); }
-        public void SetCompoundDrawables(Drawable left, Drawable top, Drawable right, Drawable bottom) { CompoundDrawables = new[] { left, top, right, bottom }; }
+        public void SetTextColor(Android.Graphics.Color color) { }
+        public void SetTextSize(ComplexUnitType unit, float size) { }
+        public void SetCompoundDrawables(Drawable left, Drawable top, Drawable right, Drawable bottom) { }
     }
 
     public class Button : TextView
@@ -91,16 +88,13 @@ namespace Android.Widget
 
         public sealed class ScaleType : Java.Lang.Object
         {
-            readonly string _name;
-            ScaleType(string name) { _name = name; }
-            public static ScaleType FitCenter { get; } = new ScaleType("FIT_CENTER");
-            public override string ToString() => _name;
+            ScaleType() { }
+            public static ScaleType FitCenter { get; } = new ScaleType();
         }
 
         public int ImageResource { get; private set; }
-        internal ScaleType Scale { get; private set; }
         public void SetImageResource(int resId) { ImageResource = resId; }
-        public void SetScaleType(ScaleType scaleType) { Scale = scaleType; }
+        public void SetScaleType(ScaleType scaleType) { }
     }
 
     public class ImageButton : ImageView
@@ -123,23 +117,14 @@ namespace Android.Widget
 
         public class ItemClickEventArgs : EventArgs
         {
-            public ItemClickEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
-            public AdapterView Parent { get; }
+            public ItemClickEventArgs(View view) { View = view; }
             public View View { get; }
-            public int Position { get; }
-            public long Id { get; }
         }
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
 
         /// <summary>A tap on a row (the host's tap).</summary>
-        internal bool PerformItemClick(View row)
-        {
-            if (ItemClick == null) return false;
-            int position = IndexOfChild(row);
-            ItemClick(this, new ItemClickEventArgs(this, row, position, position));
-            return true;
-        }
+        internal void PerformItemClick(View row) { ItemClick?.Invoke(this, new ItemClickEventArgs(row)); }
     }
 
     /// <summary>Shows one row per adapter item; rebuilt whenever the adapter's data changes.</summary>

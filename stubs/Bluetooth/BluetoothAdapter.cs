@@ -138,9 +138,8 @@ namespace Android.Bluetooth
             if (!Directory.Exists(dir)) return found;
             foreach (var file in Directory.GetFiles(dir, "*.device").OrderBy(f => f, StringComparer.Ordinal))
             {
-                var lines = Read(file);
-                if (lines == null || lines.Length < 3 || !int.TryParse(lines[2], out int pid)) continue;
-                if (pid == Environment.ProcessId || lines[1] == StandIn.Settings.DeviceAddress || !IsAlive(pid)) continue;
+                var lines = ReadLive(file);
+                if (lines == null || int.Parse(lines[2]) == Environment.ProcessId || lines[1] == StandIn.Settings.DeviceAddress) continue;
                 found.Add(new BluetoothDevice(lines[0], lines[1]));
             }
             return found;
@@ -149,8 +148,8 @@ namespace Android.Bluetooth
         /// <summary>The loopback port on which the device at this address listens for the service, if it runs.</summary>
         internal static int? FindService(string address, UUID uuid)
         {
-            var lines = Read(FileOf(address));
-            if (lines == null || lines.Length < 3 || !int.TryParse(lines[2], out int pid) || !IsAlive(pid)) return null;
+            var lines = ReadLive(FileOf(address));
+            if (lines == null) return null;
             foreach (var line in lines.Skip(3))
             {
                 var parts = line.Split(' ');
@@ -159,11 +158,14 @@ namespace Android.Bluetooth
             return null;
         }
 
-        static string[] Read(string file)
+        /// <summary>A device file's lines when it is readable, well formed and its process still runs; else null.</summary>
+        static string[] ReadLive(string file)
         {
-            try { return File.ReadAllLines(file); }
+            string[] lines;
+            try { lines = File.ReadAllLines(file); }
             catch (IOException) { return null; }
             catch (UnauthorizedAccessException) { return null; }
+            return lines.Length >= 3 && int.TryParse(lines[2], out int pid) && IsAlive(pid) ? lines : null;
         }
 
         static bool IsAlive(int pid)

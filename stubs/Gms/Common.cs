@@ -18,11 +18,7 @@ namespace Android.Gms.Common
 
     public class ConnectionResult : Java.Lang.Object
     {
-        public const int SignInRequired = 4;
-
-        public ConnectionResult(int errorCode) { ErrorCode = errorCode; }
-
-        public int ErrorCode { get; }
+        internal ConnectionResult() { }
     }
 }
 
@@ -157,7 +153,7 @@ namespace Android.Gms.Common.Apis
         {
             _connecting = false;
             Log.Info("PlayGames", why + ": sign-in failed");
-            _failedListener?.OnConnectionFailed(new ConnectionResult(ConnectionResult.SignInRequired));
+            _failedListener?.OnConnectionFailed(new ConnectionResult());
         }
 
         sealed class CancelListener : Java.Lang.Object, IDialogInterfaceOnCancelListener

@@ -96,7 +96,7 @@ namespace StandIn
         public string Start()
         {
             var type = LauncherIn(AppAssembly ?? throw new InvalidOperationException("no app assembly with a MainLauncher activity"));
-            Run(() => Launch(type, new Intent(Application.Context, type), null));
+            Run(() => Launch(type, new Intent(Application.Context, type)));
             return Output();
         }
 
@@ -139,19 +139,19 @@ namespace StandIn
 
         // ---- activities ----
 
-        internal void StartActivity(Context from, Intent intent, int requestCode)
+        internal void StartActivity(Intent intent)
         {
             if (_disposed) return;
             var type = intent.Component;
             if (type != null && typeof(Activity).IsAssignableFrom(type))
             {
-                Post(() => Launch(type, intent, null));
+                Post(() => Launch(type, intent));
                 return;
             }
             lock (_intents) _intents.Add(intent);
         }
 
-        void Launch(Type type, Intent intent, Bundle state)
+        void Launch(Type type, Intent intent)
         {
             if (_disposed) return;
             var previous = CurrentActivity;
@@ -166,19 +166,13 @@ namespace StandIn
                     List<Activity> above;
                     lock (_stack) above = _stack.Skip(_stack.IndexOf(existing) + 1).ToList();
                     for (int i = above.Count - 1; i >= 0; i--) Destroy(above[i]);
-                    existing.PerformRestart();
+                    existing.PerformStart();
                     existing.PerformResume();
                     return;
                 }
             }
             if (previous != null && previous.Resumed) previous.PerformPause();
-            var activity = (Activity)Activator.CreateInstance(type);
-            activity.OwnerPhone = this;
-            activity.Intent = intent;
-            lock (_stack) _stack.Add(activity);
-            activity.PerformCreate(state);
-            activity.PerformStart();
-            activity.PerformResume();
+            Open(type, intent, null, int.MaxValue);
             if (previous != null && !previous.Destroyed)
             {
                 previous.PerformStop();
@@ -214,7 +208,7 @@ namespace StandIn
                 var next = CurrentActivity;
                 if (wasTop && next != null && !next.Resumed)
                 {
-                    if (!next.Started) next.PerformRestart();
+                    if (!next.Started) next.PerformStart();
                     next.PerformResume();
                 }
                 Destroy(a);
@@ -253,7 +247,7 @@ namespace StandIn
                     System.Threading.Thread.Sleep(ms);
                     break;
                 case "back": Run(Back); break;
-                case "menu": Run(() => CurrentActivity?.OnKeyDown(Keycode.Menu, new KeyEvent(KeyEventActions.Down, Keycode.Menu))); break;
+                case "menu": Run(() => CurrentActivity?.OnKeyDown(Keycode.Menu, new KeyEvent(KeyEventActions.Down))); break;
                 case "recreate": Run(Recreate); break;
                 case "tap":
                 case "longtap":
@@ -351,7 +345,7 @@ namespace StandIn
         {
             var d = TopDialog;
             if (d != null) { d.DispatchBack(); return; }
-            CurrentActivity?.OnKeyDown(Keycode.Back, new KeyEvent(KeyEventActions.Down, Keycode.Back));
+            CurrentActivity?.OnKeyDown(Keycode.Back, new KeyEvent(KeyEventActions.Down));
         }
 
         /// <summary>Saves the top activity's state, destroys it and creates the same class again with that bundle.</summary>
@@ -365,9 +359,15 @@ namespace StandIn
             int index;
             lock (_stack) index = _stack.IndexOf(old);
             Destroy(old);
-            var activity = (Activity)Activator.CreateInstance(old.GetType());
+            Open(old.GetType(), old.Intent, state, index);
+        }
+
+        /// <summary>Creates the activity at that place in the stack (at most its end) and brings it up to resumed.</summary>
+        void Open(Type type, Intent intent, Bundle state, int index)
+        {
+            var activity = (Activity)Activator.CreateInstance(type);
             activity.OwnerPhone = this;
-            activity.Intent = old.Intent;
+            activity.Intent = intent;
             lock (_stack) _stack.Insert(Math.Min(index, _stack.Count), activity);
             activity.PerformCreate(state);
             activity.PerformStart();

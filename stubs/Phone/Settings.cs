@@ -1,6 +1,5 @@
 // Stand-in for the device settings: the environment variables the stand-ins read, at use time (never cached).
 using System;
-using System.Diagnostics;
 using System.IO;
 
 namespace StandIn

@@ -5,7 +5,7 @@ namespace MasterMindCrazy.Core
 {
     /// <summary>
     /// One board of a game object: the palette, the secret and the live guess row. A game keeps
-    /// the same Board, Secret and palette for its life and starts each round on them in place.
+    /// the same Board and Secret for its life and starts each round on them in place.
     /// </summary>
     public class Board
     {

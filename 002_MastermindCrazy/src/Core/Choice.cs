@@ -1,21 +1,18 @@
 namespace MasterMindCrazy.Core
 {
     /// <summary>
-    /// One colour (or animal) of the palette. Two choices are the same when their IDs are.
+    /// One colour (or animal) of the palette. Two choices are the same when their IDs are; the
+    /// name and text are not shown anywhere, so they are not kept.
     /// </summary>
     public class Choice
     {
         public Choice(int id, string name, string text, string srcImage)
         {
             ID = id;
-            Name = name;
-            Text = text;
             SrcImage = srcImage;
         }
 
         public int ID { get; }
-        public string Name { get; }
-        public string Text { get; }
 
         /// <summary>The drawable resource id, as a decimal string.</summary>
         public string SrcImage { get; }

@@ -12,7 +12,7 @@ namespace MasterMindCrazy.Core
         /// The priority is the row's pattern (0 two-and-two, 1 three-and-one, 99 pseudo rows). A
         /// three-and-one row repeats a pair that a two-and-two row already shows, so it is worth a
         /// place only when that pair is in the answer: then its key has a hit and it counts as a
-        /// must-have row (0); otherwise it keeps 1 and is dropped.
+        /// must-have row (0); otherwise it keeps 1, and an extra (wildcard) row of 1 is dropped.
         /// </summary>
         public ChoiceSetWithKey(List<Choice> choices, Dictionary<string, List<int>> keys, int priority)
         {
