@@ -18,55 +18,41 @@ namespace MasterMindCrazy.GooglePlay
         public const string MultiplayProductID = "multiplay_full";
 
         /// <summary>True when the product was bought; false when the purchase was cancelled.</summary>
-        public static async Task<bool> Purchase(string productId)
+        public static Task<bool> Purchase(string productId)
         {
-            var billing = CrossInAppBilling.Current;
-            try
-            {
-                await Connect(billing);
-                var purchase = await billing.PurchaseAsync(productId, ItemType.InAppPurchase, productId);
-                return purchase != null;
-            }
-            finally
-            {
-                await billing.DisconnectAsync();
-            }
+            return WithBilling(async billing =>
+                await billing.PurchaseAsync(productId, ItemType.InAppPurchase, productId) != null);
         }
 
         /// <summary>True when the account owns the product.</summary>
-        public static async Task<bool> CheckPurchase(string productId)
+        public static Task<bool> CheckPurchase(string productId)
         {
-            var billing = CrossInAppBilling.Current;
-            try
+            return WithBilling(async billing =>
             {
-                await Connect(billing);
                 var purchases = await billing.GetPurchasesAsync(ItemType.InAppPurchase);
                 return purchases != null && purchases.Any(p => p.ProductId == productId);
-            }
-            finally
-            {
-                await billing.DisconnectAsync();
-            }
+            });
         }
 
-        public static async Task<IEnumerable<InAppBillingProduct>> GtProductInfo(string[] productIds)
+        public static Task<IEnumerable<InAppBillingProduct>> GtProductInfo(string[] productIds)
+        {
+            return WithBilling(billing => billing.GetProductInfoAsync(ItemType.InAppPurchase, productIds));
+        }
+
+        /// <summary>Connects, asks and disconnects, whatever the answer.</summary>
+        private static async Task<T> WithBilling<T>(System.Func<IInAppBilling, Task<T>> ask)
         {
             var billing = CrossInAppBilling.Current;
             try
             {
-                await Connect(billing);
-                return await billing.GetProductInfoAsync(ItemType.InAppPurchase, productIds);
+                if (!await billing.ConnectAsync())
+                    throw new InAppBillingPurchaseException(PurchaseError.BillingUnavailable, "Cannot connect to Google Play billing.");
+                return await ask(billing);
             }
             finally
             {
                 await billing.DisconnectAsync();
             }
-        }
-
-        private static async Task Connect(IInAppBilling billing)
-        {
-            if (!await billing.ConnectAsync())
-                throw new InAppBillingPurchaseException(PurchaseError.BillingUnavailable, "Cannot connect to Google Play billing.");
         }
     }
 }
