@@ -1,6 +1,9 @@
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Android.Views;
+using Android.Widget;
+using MasterMindCrazy;
 using Xunit;
 
 namespace MastermindCrazy.Tests
@@ -81,26 +84,27 @@ namespace MastermindCrazy.Tests
         }
 
         [Fact]
-        public void ChallengeRoundShowsChallengeAndAppliesIt()
+        public void ChallengeRoundsShowTheirChallengeAndPlayUnderIt()
         {
             StartGame();
-            int challenge = Phone.OnUi(() => Main.MainGameObj.NxGameNo[0]);
-            for (int i = 1; i < challenge - 1; i++) WinRound();
-            int colours = Lines("^ChoiceToolbar ").Length, left = int.Parse(Text("tvGuessLeftNum"));
-            GuessSecret();
-            Until(" btnNextGame ");
-            Do("tap btnNextGame");
-            Assert.Contains("NextChallengeView", Screen);
-            string title = Text("txvTitle");
+            int[] at = Phone.OnUi(() => Main.MainGameObj.NxGameNo);
+            for (int round = 1; round < at[1]; round++)
+            {
+                int colours = Lines("^ChoiceToolbar ").Length;
+                WinRound();
+                if (round + 1 != at[0]) continue;
+                Assert.Equal("Added Color", Text("txvTitle"));
+                Do("tap btnOK");
+                Assert.Equal(colours + 1, Lines("^ChoiceToolbar ").Length);
+            }
+            Assert.Equal("Lesser Time", Text("txvTitle"));
+            Assert.Contains("40", Text("txvDesc"));
             Do("tap btnOK");
             Assert.DoesNotContain("NextChallengeView", Screen);
-            switch (title)
-            {
-                case "Added Color": Assert.Equal(colours + 1, Lines("^ChoiceToolbar ").Length); break;
-                case "Lesser Guess": Assert.Equal(left - 1, int.Parse(Text("tvGuessLeftNum"))); break;
-                case "Lesser Time": Assert.True(int.Parse(Text("tvTimeHolder").Split(':')[0]) < 45); break;
-                default: Assert.Fail("no such challenge: " + title); break;
-            }
+            Assert.StartsWith("40:", Text("tvTimeHolder"));
+            // On a 40 s clock the first tile is revealed at 40/3*2-1 = 25 s left.
+            Until(s => Uncovered() == 1, 20000);
+            Assert.InRange(int.Parse(Text("tvTimeHolder").Split(':')[0]), 23, 25);
         }
 
         [Fact]
@@ -129,17 +133,36 @@ namespace MastermindCrazy.Tests
         }
 
         [Fact]
-        public void ItemsRevealSecretTileAndWandUsesOne()
+        public void ItemsRevealSecretTileAfterRestartAndWandMarksRowTiles()
         {
             StartGame();
             Do("tap " + Lines(@"^ItemToolbar - \[RevealSecret\]")[0]);
             Do("tap " + Lines(@"^SecretTile - \[questionmarkcolor\]")[0]);
             Until(s => Revealed(s) == 1, 3000);
             Assert.Equal("2", Count("RevealSecret"));
+            Do("back");
+            Do("tap btnRestartGame");
+            PassNotices();
+            Do("tap " + Lines(@"^ItemToolbar - \[RevealSecret\]")[0]);
+            Do("tap " + Lines(@"^SecretTile - \[questionmarkcolor\]")[0]);
+            Until(s => Revealed(s) == 1, 3000);
+            Assert.Equal("2", Count("RevealSecret"));
+
+            var pegs = Screen.Split(" ParentKeyRow_ly").Skip(1).Select(b => b.Substring(0, b.IndexOf("[redtilebg]")))
+                .Select(b => (Regex.Matches(b, "KeyBlack").Count, Regex.Matches(b, "KeyWhite").Count)).ToList();
+            int row = pegs.FindIndex(p => p != (0, 0));
             Do("tap " + Lines(@"^ItemToolbar - \[RevealKey\]")[0]);
-            Do("tap " + Lines("^LinearLayout ParentKeyRow_ly")[0]);
+            Do("tap " + Lines("^LinearLayout ParentKeyRow_ly")[row]);
             Assert.Equal("2", Count("RevealKey"));
             Assert.Equal("2", Count("RevealSecret"));
+            Assert.Equal(pegs[row], Phone.OnUi(() =>
+            {
+                var llMain = Main.FindViewById<LinearLayout>(Resource.Id.llMain);
+                var tiles = (ViewGroup)Enumerable.Range(0, llMain.ChildCount).Select(i => (ViewGroup)llMain.GetChildAt(i))
+                    .Where(r => r.ChildCount == 3).ElementAt(row).GetChildAt(1);
+                var keys = Enumerable.Range(0, tiles.ChildCount).Select(i => tiles.GetChildAt(i).BackgroundResource).ToList();
+                return (keys.Count(k => k == Resource.Drawable.KeyBlack), keys.Count(k => k == Resource.Drawable.KeyWhite));
+            }));
         }
 
         [Fact]

@@ -181,8 +181,13 @@ namespace MastermindCrazy.Tests
                 Assert.Contains("\"waiting for client\"", bob.Do("tap btnHostGame"));
                 ann.Do("tap btWsBluetoothPlay");
                 ann.Do("tap btnScanDevice");
-                string scan = ann.Until(@"""BobPhone\n02:00:00:00:0B:0B""");
+                ann.Until(@"""BobPhone\n02:00:00:00:0B:0B""");
+                // Discovery over: the scan button is back and the progress gone; a row without an address does nothing.
+                string scan = ann.Until(" btnScanDevice ");
+                Assert.DoesNotContain(" lyProgress", scan);
                 Assert.DoesNotContain("AnnPhone", scan);
+                ann.Do("tap " + No(scan, "No devices have been paired"));
+                Assert.DoesNotContain("Unable to connect", ann.Do("wait 300"));
                 ann.Do("tap " + No(scan, @"BobPhone\\n"));
                 ann.Until(" btnJoinGameClient ");
                 ann.Do("type etClientName Ann");
@@ -203,6 +208,11 @@ namespace MastermindCrazy.Tests
                 ann.Do("tap btAlertOK");
                 ann.Until("== dialog WelcomeScreenFragment");
                 bob.Until("== dialog WelcomeScreenFragment");
+
+                // A second scan lists Bob once.
+                ann.Do("tap btWsBluetoothPlay");
+                ann.Do("tap btnScanDevice");
+                Assert.Single(Regex.Matches(ann.Until(" btnScanDevice "), "BobPhone"));
             }
             finally
             {

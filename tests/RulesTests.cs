@@ -80,32 +80,39 @@ namespace MastermindCrazy.Tests
         }
 
         [Fact]
-        public void ChallengesComeAtTheirRoundsAndApplyOnlyInHandleScenario()
+        public void ChallengesTakeEffectWhenTheirRoundStartsAndAnAddedColourCanBeInTheSecret()
         {
-            var game = new Game();
-            game.InitialiseGame(4);
-            game.ResetGame(IconSet.standard);
-            int last = game.NxGameNo.Take(4).Last();
-            while (game.GameCount <= last)
+            bool newColourInSecret = false;
+            for (int n = 0; n < 20; n++)
             {
-                var state = () => (game.GameTime, game.MaxLives, game.Board.ChoiceSet.Choices.Count);
-                var before = state();
-                var (time, lives, colours) = before;
+                var game = new Game();
+                game.InitialiseGame(4);
+                game.ResetGame(IconSet.standard);
+                int last = game.NxGameNo.Take(4).Last();
+                while (game.GameCount <= last)
+                {
+                    var state = () => (game.GameTime, game.MaxLives, game.Board.ChoiceSet.Choices.Count);
+                    var before = state();
+                    var (time, lives, colours) = before;
 
-                var scenarios = game.PrepareScenarios();
-                Assert.Equal(before, state());
-                game.NextGame();
-                Assert.Equal(before, state());
-                Assert.Equal(game.NxGameNo.Contains(game.GameCount), scenarios.Count > 0);
-                game.HandleScenario();
+                    var scenarios = game.PrepareScenarios();
+                    Assert.Equal(before, state());
+                    game.NextGame();
+                    Assert.Equal(game.NxGameNo.Contains(game.GameCount), scenarios.Count > 0);
 
-                bool fewerSeconds = scenarios.Contains(ScenarioEnum.ReducedTime);
-                bool addsColour = scenarios.Contains(ScenarioEnum.AddedOneChoice) || scenarios.Contains(ScenarioEnum.AddedOneChoice2);
-                Assert.True(fewerSeconds ? game.GameTime < time : game.GameTime == time, $"round {game.GameCount}");
-                Assert.Equal(game.GameTime * 1000L, game.RemainedTime);
-                Assert.Equal(scenarios.Contains(ScenarioEnum.ReducedLives) ? lives - 1 : lives, game.MaxLives);
-                Assert.Equal(addsColour ? colours + 1 : colours, game.Board.ChoiceSet.Choices.Count);
+                    bool fewerSeconds = scenarios.Contains(ScenarioEnum.ReducedTime);
+                    bool addsColour = scenarios.Contains(ScenarioEnum.AddedOneChoice) || scenarios.Contains(ScenarioEnum.AddedOneChoice2);
+                    Assert.True(fewerSeconds ? game.GameTime < time : game.GameTime == time, $"round {game.GameCount}");
+                    Assert.Equal(game.GameTime * 1000L, game.RemainedTime);
+                    Assert.Equal(scenarios.Contains(ScenarioEnum.ReducedLives) ? lives - 1 : lives, game.MaxLives);
+                    Assert.Equal(addsColour ? colours + 1 : colours, game.Board.ChoiceSet.Choices.Count);
+                    newColourInSecret |= addsColour && game.Board.Secret.Any(c => c.ID == colours);
+                    var applied = state();
+                    game.HandleScenario();
+                    Assert.Equal(applied, state());
+                }
             }
+            Assert.True(newColourInSecret);
         }
 
         [Fact]

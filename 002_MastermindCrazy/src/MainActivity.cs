@@ -844,6 +844,12 @@ namespace MasterMindCrazy
         {
             StopTimer();
             SetMainGameType();
+            // A record mark left by a game that ended without a game over is kept, unreported.
+            if (HighScores.Any() && HighScores.First().Name == "currgame")
+            {
+                HighScores.First().Name = "P1";
+                HighScores = HighScores;
+            }
             MainGameObj.ResetGame(_iconSet);
 
             UpdateGameInfoUI();

@@ -56,11 +56,10 @@ namespace MasterMindCrazy
 
         BluetoothAdapter btAdapter;
         /// <summary>
-        /// Static so the nested Receiver can add to them; a newer ScanDeviceView replaces the
-        /// adapters of an older one.
+        /// This view's own lists; the nested Receiver reaches them through its parent.
         /// </summary>
-        private static ArrayAdapter<string> pairedDevicesArrayAdapter;
-        private static ArrayAdapter<string> newDevicesArrayAdapter;
+        private ArrayAdapter<string> pairedDevicesArrayAdapter;
+        private ArrayAdapter<string> newDevicesArrayAdapter;
 
         private void InflateLayout(Context context)
         {
@@ -155,6 +154,7 @@ namespace MasterMindCrazy
             FindViewById<Android.Widget.TextView>(Resource.Id.select_device).Text = this.Context.Resources.GetString(Resource.String.title_available_devices);
             var btnScanDevice = FindViewById<Button>(Resource.Id.btnScanDevice);
             btnScanDevice.Visibility = ViewStates.Visible;
+            FindViewById<View>(Resource.Id.lyProgress).Visibility = ViewStates.Gone;
         }
 
         private void DoDiscovery()
@@ -200,16 +200,16 @@ namespace MasterMindCrazy
                     // added here.
                     if (device.BondState != Bond.Bonded)
                     {
-                        newDevicesArrayAdapter.Add(device.Name + "\n" + device.Address);
+                        _parent.newDevicesArrayAdapter.Add(device.Name + "\n" + device.Address);
                     }
                 }
                 else if (action == BluetoothAdapter.ActionDiscoveryFinished)
                 {
                     // An empty result shows a "none found" row once discovery ends.
-                    if (newDevicesArrayAdapter.Count == 0)
+                    if (_parent.newDevicesArrayAdapter.Count == 0)
                     {
                         String noDevices = _parent.Resources.GetText(Resource.String.none_found).ToString();
-                        newDevicesArrayAdapter.Add(noDevices);
+                        _parent.newDevicesArrayAdapter.Add(noDevices);
                     }
                     _parent.UpdateDiscoveryResult();
                 }
@@ -235,9 +235,9 @@ namespace MasterMindCrazy
             //Gets serverMac
             TextView info = (TextView)e.View;
             var s = info.Text.ToString();
-            // Each row ends with a 17-character MAC such as "00:11:22:33:44:55"; shorter rows,
-            // like the "none" texts, are ignored.
-            if (s.Length < 17)
+            // A device row is its name, a line break and a 17-character MAC such as
+            // "00:11:22:33:44:55"; rows without one, like the "none" texts, are ignored.
+            if (!s.Contains("\n"))
                 return;
             var serverMac = s.Substring(s.Length - 17);//Gets bluettoth MAC only
 

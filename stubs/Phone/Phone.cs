@@ -279,31 +279,24 @@ namespace StandIn
             return Output();
         }
 
-        /// <summary>A view by its number on the last screen, or by its Resource.Id name in the top window (visible first).</summary>
+        /// <summary>A view by its number on the last screen, or by its Resource.Id name among the shown views of the top window.</summary>
         View Find(string target)
         {
             if (int.TryParse(target, out int n)) return n >= 1 && n <= _screen.Count ? _screen[n - 1] : null;
             int id = Android.Content.Res.Resources.IdOf("id", target);
             if (id == 0) return null;
-            var all = new List<View>();
-            Collect(TopRoots(), all, false);
-            return all.FirstOrDefault(v => v.Id == id && Shown(v)) ?? all.FirstOrDefault(v => v.Id == id);
+            var shown = new List<View>();
+            Collect(TopRoots(), shown);
+            return shown.FirstOrDefault(v => v.Id == id);
         }
 
-        static bool Shown(View v)
-        {
-            for (; v != null; v = v.Parent as View)
-                if (v.Visibility != ViewStates.Visible) return false;
-            return true;
-        }
-
-        static void Collect(IEnumerable<View> roots, List<View> into, bool visibleOnly)
+        static void Collect(IEnumerable<View> roots, List<View> into)
         {
             foreach (var v in roots)
             {
-                if (visibleOnly && v.Visibility != ViewStates.Visible) continue;
+                if (v.Visibility != ViewStates.Visible) continue;
                 into.Add(v);
-                if (v is ViewGroup g) Collect(g.Children, into, visibleOnly);
+                if (v is ViewGroup g) Collect(g.Children, into);
             }
         }
 

@@ -109,16 +109,18 @@ namespace MasterMindCrazy.Core
                     ItemList.Add(creator.CreateItem());
                 }
             }
-            SelectedItemName = null;
-
             Board.ResetChoiceSet(iconSet, StartChoiceNo);
             StartRound();
         }
 
-        /// <summary>Moves to the next round, on a new secret with the full time.</summary>
+        /// <summary>
+        /// Moves to the next round: its staged challenges take effect, then the round starts on a
+        /// new secret, drawn from the palette as they leave it, with the full time.
+        /// </summary>
         public void NextGame()
         {
             GameCount++;
+            HandleScenario();
             StartRound();
         }
 
@@ -152,7 +154,7 @@ namespace MasterMindCrazy.Core
 
         /// <summary>
         /// The challenges of the coming round (GameCount + 1); they are staged, and a time cut shows
-        /// in GamePropertyChange, until HandleScenario applies them.
+        /// in GamePropertyChange, until NextGame starts that round.
         /// </summary>
         public List<ScenarioEnum> PrepareScenarios()
         {
@@ -168,8 +170,9 @@ namespace MasterMindCrazy.Core
         }
 
         /// <summary>
-        /// Applies the staged challenges: less time (the round restarts from the new time), one
-        /// life less, or one more choice on the palette.
+        /// Applies the staged challenges: less time, one life less, or one more choice on the
+        /// palette. NextGame has applied them by the time the round is set up, so nothing is left
+        /// to apply then.
         /// </summary>
         public void HandleScenario()
         {
@@ -179,7 +182,6 @@ namespace MasterMindCrazy.Core
                 {
                     case ScenarioEnum.ReducedTime:
                         GameTime += GamePropertyChange.GameTimeChange;
-                        RemainedTime = GameTime * 1000L;
                         break;
                     case ScenarioEnum.ReducedLives:
                         MaxLives--;
