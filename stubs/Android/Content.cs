@@ -83,7 +83,6 @@ namespace Android.Content
         readonly Dictionary<string, object> _extras = new Dictionary<string, object>();
         Intent _target;
 
-        public Intent() { }
         public Intent(string action) { Action = action; }
         public Intent(string action, Android.Net.Uri uri) { Action = action; Data = uri; }
         public Intent(Context packageContext, Type type) { Component = type; }

@@ -111,11 +111,10 @@ namespace Android.Media
 {
     public enum Stream { VoiceCall = 0, System = 1, Ring = 2, Music = 3, Alarm = 4, Notification = 5 }
 
-    /// <summary>No sound here: loads hand out ids, plays are counted.</summary>
+    /// <summary>No sound here: loads hand out ids and plays make no sound.</summary>
     public class SoundPool : Java.Lang.Object
     {
         readonly Dictionary<int, int> _resources = new Dictionary<int, int>();
-        readonly Dictionary<int, int> _plays = new Dictionary<int, int>();
         int _streams;
 
         public SoundPool(int maxStreams, Stream streamType, int srcQuality) { }
@@ -135,7 +134,6 @@ namespace Android.Media
             lock (_resources)
             {
                 if (!_resources.ContainsKey(soundID)) return 0;
-                _plays[soundID] = _plays.GetValueOrDefault(soundID) + 1;
                 return ++_streams;
             }
         }

@@ -137,7 +137,6 @@ namespace Android.Views
 
         public ViewGroup(Context context) : base(context) { }
         public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public ViewGroup(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
         public class LayoutParams : Java.Lang.Object
         {
@@ -244,7 +243,7 @@ namespace Android.Views
 
     public class GestureDetector : Java.Lang.Object { }
 
-    /// <summary>Builds views from Resources/layout/&lt;Name&gt;.xml (rules in CONTRACTS.md).</summary>
+    /// <summary>Builds views from Resources/layout/&lt;Name&gt;.xml.</summary>
     public class LayoutInflater : Java.Lang.Object
     {
         internal static readonly XNamespace A = "http://schemas.android.com/apk/res/android";
@@ -260,14 +259,7 @@ namespace Android.Views
             string path = Resources.FilePath("layout", resource);
             if (path == null || !File.Exists(path))
                 throw new Resources.NotFoundException("layout " + (Resources.NameOf("layout", resource) ?? "#0x" + resource.ToString("x")) + " (" + path + ")");
-            var xml = XDocument.Load(path).Root;
-            if (xml.Name.LocalName == "merge")
-            {
-                if (root == null || !attachToRoot) throw new InvalidOperationException("<merge /> can be used only with a valid ViewGroup root and attachToRoot=true");
-                foreach (var e in xml.Elements()) Build(e, root);
-                return root;
-            }
-            var view = Create(xml, root);
+            var view = Create(XDocument.Load(path).Root, root);
             if (root != null && attachToRoot) { root.AddView(view); return root; }
             return view;
         }
@@ -282,14 +274,6 @@ namespace Android.Views
         View Create(XElement e, ViewGroup parent)
         {
             string tag = e.Name.LocalName;
-            if (tag == "include")
-            {
-                var r = Resources.ParseRef((string)e.Attribute("layout"));
-                var inc = Inflate(Resources.IdOf("layout", r?.name ?? ""), parent, false);
-                var id = (string)e.Attribute(A + "id");
-                if (id != null) inc.Id = IdOf(id);
-                return inc;
-            }
             if (tag == "fragment") return CreateFragment(e, parent);
             var view = NewView(tag);
             Apply(view, e, parent);
@@ -306,7 +290,7 @@ namespace Android.Views
 
         View CreateFragment(XElement e, ViewGroup parent)
         {
-            string typeName = (string)e.Attribute(A + "name") ?? (string)e.Attribute("class");
+            string typeName = (string)e.Attribute(A + "name");
             var type = FindType(typeName) ?? throw new InvalidOperationException("fragment class not found: " + typeName);
             var fragment = (Android.App.Fragment)Activator.CreateInstance(type);
             var activity = ActivityOf(Context) ?? throw new InvalidOperationException("<fragment> needs an activity context");
@@ -415,7 +399,6 @@ namespace Android.Views
             if (v is TextView tv)
             {
                 if ((s = (string)e.Attribute(A + "text")) != null) tv.Text = Text(s);
-                if ((s = (string)e.Attribute(A + "hint")) != null) tv.Hint = Text(s);
                 if ((s = (string)e.Attribute(A + "gravity")) != null) tv.Gravity = Gravity(s);
             }
             if (v is LinearLayout ll)
@@ -461,7 +444,6 @@ namespace Android.Views.Animations
         public event EventHandler<AnimationEndEventArgs> AnimationEnd;
 
         public long Duration { get; set; }
-        public long StartOffset { get; set; }
         public RepeatMode RepeatMode { get; set; } = RepeatMode.Restart;
         public int RepeatCount { get; set; }
 
@@ -473,12 +455,12 @@ namespace Android.Views.Animations
         {
             int run;
             lock (this) { run = ++_run; _view = view; _running = true; _repeats = 0; _ui = new Handler(view.UiLooper); }
-            _ui.PostDelayed(() =>
+            _ui.Post(() =>
             {
                 if (!Live(run)) return;
                 _listener?.OnAnimationStart(this);
                 _ui.PostDelayed(() => Cycle(run), Math.Max(0, Duration));
-            }, Math.Max(0, StartOffset));
+            });
         }
 
         bool Live(int run) { lock (this) return _running && run == _run; }
@@ -523,16 +505,12 @@ namespace Android.Views.Animations
             if (path == null || !File.Exists(path)) throw new Resources.NotFoundException("anim #0x" + id.ToString("x") + " (" + path + ")");
             var a = LayoutInflater.A;
             var root = XDocument.Load(path).Root;
-            long duration = 0, offset = 0;
+            long duration = 0;
             foreach (var e in root.DescendantsAndSelf())
             {
-                if (long.TryParse((string)e.Attribute(a + "duration"), out long d)) duration = Math.Max(duration, d + (long.TryParse((string)e.Attribute(a + "startOffset"), out long so) && e != root ? so : 0));
+                if (long.TryParse((string)e.Attribute(a + "duration"), out long d)) duration = Math.Max(duration, d);
             }
-            long.TryParse((string)root.Attribute(a + "startOffset"), out offset);
-            var anim = new Animation { Duration = duration > 0 ? duration : 300, StartOffset = offset };
-            if (int.TryParse((string)root.Attribute(a + "repeatCount"), out int rc)) anim.RepeatCount = rc;
-            else if ((string)root.Attribute(a + "repeatCount") == "infinite") anim.RepeatCount = Animation.Infinite;
-            return anim;
+            return new Animation { Duration = duration > 0 ? duration : 300 };
         }
     }
 }

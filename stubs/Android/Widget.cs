@@ -14,7 +14,6 @@ namespace Android.Widget
     {
         public LinearLayout(Context context) : base(context) { }
         public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public LinearLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
         public new class LayoutParams : ViewGroup.LayoutParams
         {
@@ -53,7 +52,6 @@ namespace Android.Widget
         public TextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
         public string Text { get => _text; set => _text = value ?? ""; }
-        public string Hint { get; set; }
         public Java.Lang.ICharSequence TextFormatted
         {
             get => new Android.Text.SpannedString(_text);
@@ -71,7 +69,6 @@ namespace Android.Widget
     {
         public Button(Context context) : base(context) { }
         public Button(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public Button(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
     }
 
     public class EditText : TextView
