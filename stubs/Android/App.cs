@@ -86,12 +86,6 @@ namespace Android.App
             LayoutInflater.Inflate(layoutResID, Content, true);
         }
 
-        public void SetContentView(View view)
-        {
-            Content.RemoveAllViews();
-            Content.AddView(view);
-        }
-
         public View FindViewById(int id) => Content?.FindViewById(id);
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
 
@@ -117,7 +111,6 @@ namespace Android.App
 
         public Dialog(Context context)
         {
-            Context = context;
             Window = new Window();
             _phone = context?.Phone;
             Owner = LayoutInflater.ActivityOf(context) ?? _phone?.CurrentActivity;
@@ -126,7 +119,6 @@ namespace Android.App
         readonly StandIn.Phone _phone;
 
         internal Activity Owner { get; }
-        public Context Context { get; }
         public Window Window { get; }
         public bool IsShowing { get; private set; }
         public bool Cancelable { get; private set; } = true;
@@ -136,8 +128,6 @@ namespace Android.App
         void OnUi(Action a) { UiLooper.RunOrPost(a); }
 
         public void SetContentView(View view) { ContentView = view; }
-        public void SetContentView(int layoutResID) { ContentView = new LayoutInflater(Context).Inflate(layoutResID, null); }
-        public T FindViewById<T>(int id) where T : View => (T)ContentView?.FindViewById(id);
         public void SetCancelable(bool flag) { Cancelable = flag; }
         public void SetCanceledOnTouchOutside(bool cancel) { }
         public void SetOnKeyListener(IDialogInterfaceOnKeyListener listener) { _keyListener = listener; }
@@ -260,8 +250,6 @@ namespace Android.App
             transaction.AddDialog(this, tag);
             return transaction.Commit();
         }
-
-        public void Dismiss() { Dialog?.Dismiss(); }
 
         /// <summary>The window opens here, so what a subclass does after base.OnStart() comes over it.</summary>
         public override void OnStart() { base.OnStart(); Dialog?.Show(); }

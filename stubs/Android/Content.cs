@@ -133,11 +133,7 @@ namespace Android.Content
         public abstract void OnReceive(Context context, Intent intent);
     }
 
-    public interface IDialogInterface
-    {
-        void Cancel();
-        void Dismiss();
-    }
+    public interface IDialogInterface { }
 
     public interface IDialogInterfaceOnCancelListener
     {

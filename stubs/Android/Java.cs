@@ -61,7 +61,6 @@ namespace Java.Lang
     public class Throwable : System.Exception
     {
         public Throwable() { }
-        public Throwable(string message, System.Exception inner = null) : base(message, inner) { }
         public void PrintStackTrace() { Console.Error.WriteLine(ToString()); }
     }
 
@@ -73,8 +72,6 @@ namespace Java.Lang
         }
 
         public static IUncaughtExceptionHandler DefaultUncaughtExceptionHandler { get; set; }
-
-        public virtual void Start() { }
     }
 }
 

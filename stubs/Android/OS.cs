@@ -166,7 +166,7 @@ namespace Android.OS
 
         public HandlerThread(string name) { _name = name; }
 
-        public override void Start()
+        public void Start()
         {
             var t = new System.Threading.Thread(() =>
             {

@@ -3,10 +3,7 @@ using System;
 
 namespace Android.Runtime
 {
-    public interface IJavaObject
-    {
-        IntPtr Handle { get; }
-    }
+    public interface IJavaObject { }
 
     public enum JniHandleOwnership { DoNotTransfer, TransferLocalRef, TransferGlobalRef }
 

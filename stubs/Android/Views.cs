@@ -34,8 +34,7 @@ namespace Android.Views
 
     public class MotionEvent : Java.Lang.Object
     {
-        public MotionEvent(MotionEventActions action) { Action = action; }
-        public MotionEventActions Action { get; }
+        public MotionEvent(MotionEventActions action) { }
     }
 
     public interface IViewParent { }
@@ -435,11 +434,7 @@ namespace Android.Views.Animations
             void OnAnimationStart(Animation animation);
         }
 
-        public class AnimationEndEventArgs : EventArgs
-        {
-            public AnimationEndEventArgs(Animation animation) { Animation = animation; }
-            public Animation Animation { get; }
-        }
+        public class AnimationEndEventArgs : EventArgs { }
 
         public event EventHandler<AnimationEndEventArgs> AnimationEnd;
 
@@ -492,7 +487,7 @@ namespace Android.Views.Animations
             view?.AnimationDone(this);
             if (!fireEnd) return;
             _listener?.OnAnimationEnd(this);
-            AnimationEnd?.Invoke(this, new AnimationEndEventArgs(this));
+            AnimationEnd?.Invoke(this, new AnimationEndEventArgs());
         }
     }
 

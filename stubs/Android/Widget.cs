@@ -39,7 +39,6 @@ namespace Android.Widget
 
     public class RelativeLayout : ViewGroup
     {
-        public RelativeLayout(Context context) : base(context) { }
         public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
@@ -73,7 +72,6 @@ namespace Android.Widget
 
     public class EditText : TextView
     {
-        public EditText(Context context) : base(context) { }
         public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
@@ -109,7 +107,6 @@ namespace Android.Widget
 
     public class AdapterView : ViewGroup
     {
-        public AdapterView(Context context) : base(context) { }
         public AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public class ItemClickEventArgs : EventArgs
@@ -129,7 +126,6 @@ namespace Android.Widget
     {
         IListAdapter _adapter;
 
-        public ListView(Context context) : base(context) { }
         public ListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public IListAdapter Adapter

@@ -15,7 +15,6 @@ namespace Plugin.InAppBilling.Abstractions
 
     public class InAppBillingProduct
     {
-        public string ProductId { get; set; }
         public string LocalizedPrice { get; set; }
     }
 
@@ -26,9 +25,7 @@ namespace Plugin.InAppBilling.Abstractions
 
     public class InAppBillingPurchaseException : Exception
     {
-        public InAppBillingPurchaseException(PurchaseError error, string message) : base(message) { PurchaseError = error; }
-
-        public PurchaseError PurchaseError { get; }
+        public InAppBillingPurchaseException(PurchaseError error, string message) : base(message) { }
     }
 
     public interface IInAppBilling

@@ -35,8 +35,6 @@ namespace Android.Bluetooth
         }
 
         public bool IsEnabled => true;
-        public string Name => StandIn.Settings.DeviceName;
-        public string Address => StandIn.Settings.DeviceAddress;
 
         /// <summary>Nothing is ever paired with the stand-in, so every device is found by discovery.</summary>
         public ICollection<BluetoothDevice> BondedDevices => new List<BluetoothDevice>();

@@ -38,7 +38,6 @@ namespace Xamarin.Facebook
 
     public class FacebookException : Java.Lang.Throwable
     {
-        public FacebookException(string message) : base(message) { }
     }
 }
 
@@ -79,7 +78,6 @@ namespace Xamarin.Facebook.Share.Widget
     {
         IFacebookCallback _callback;
 
-        public ShareButton(Context context) : base(context) { Click += OnShareClick; }
         public ShareButton(Context context, IAttributeSet attrs) : base(context, attrs) { Click += OnShareClick; }
 
         public ShareContent ShareContent { get; set; }
@@ -99,7 +97,6 @@ namespace Xamarin.Facebook.Share.Widget
 
     public class LikeView : View
     {
-        public LikeView(Context context) : base(context) { }
         public LikeView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public void SetLikeViewStyle(Style style) { }

@@ -12,7 +12,6 @@ namespace Android.Gms.Common
 {
     public class SignInButton : View
     {
-        public SignInButton(Context context) : base(context) { }
         public SignInButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
