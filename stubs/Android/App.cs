@@ -21,7 +21,7 @@ namespace Android.App
         public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
     }
 
-    public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
+    public enum Result { }
 
     public class Application : Context
     {
@@ -223,7 +223,7 @@ namespace Android.App
         public virtual void OnStart() { }
     }
 
-    public enum DialogFragmentStyle { Normal = 0, NoTitle = 1, NoFrame = 2, NoInput = 3, NormalWithTitle = 4 }
+    public enum DialogFragmentStyle { NoTitle = 1, NormalWithTitle = 4 }
 
     public class DialogFragment : Fragment
     {

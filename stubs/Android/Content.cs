@@ -261,10 +261,10 @@ namespace Android.Content
 
 namespace Android.Content.PM
 {
-    [Flags] public enum ConfigChanges { Orientation = 0x80, KeyboardHidden = 0x20, ScreenSize = 0x400 }
-    public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1, SensorPortrait = 7 }
-    public enum LaunchMode { Multiple = 0, SingleTop = 1, SingleTask = 2, SingleInstance = 3 }
-    [Flags] public enum PackageInfoFlags { Activities = 1 }
+    [Flags] public enum ConfigChanges { Orientation = 0x80, ScreenSize = 0x400 }
+    public enum ScreenOrientation { SensorPortrait = 7 }
+    public enum LaunchMode { SingleTask = 2 }
+    [Flags] public enum PackageInfoFlags { }
 
     public class PackageInfo : Java.Lang.Object
     {

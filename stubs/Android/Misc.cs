@@ -109,7 +109,7 @@ namespace Android.Net
 
 namespace Android.Media
 {
-    public enum Stream { VoiceCall = 0, System = 1, Ring = 2, Music = 3, Alarm = 4, Notification = 5 }
+    public enum Stream { Music = 3 }
 
     /// <summary>No sound here: loads hand out ids and plays make no sound.</summary>
     public class SoundPool : Java.Lang.Object

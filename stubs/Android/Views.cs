@@ -17,11 +17,10 @@ namespace Android.Views
     [Flags]
     public enum GravityFlags
     {
-        NoGravity = 0, CenterHorizontal = 1, Left = 3, Right = 5, CenterVertical = 16, Top = 48, Bottom = 80,
-        Center = 17, FillHorizontal = 7, FillVertical = 112, Fill = 119, Start = 8388611, End = 8388613
+        CenterHorizontal = 1, Left = 3, CenterVertical = 16, Center = 17
     }
 
-    public enum Keycode { Unknown = 0, Back = 4, Menu = 82 }
+    public enum Keycode { Back = 4, Menu = 82 }
     public enum KeyEventActions { Down = 0, Up = 1 }
     public enum WindowFeatures { NoTitle = 1 }
     public enum MotionEventActions { Down = 0, Up = 1 }
@@ -512,7 +511,7 @@ namespace Android.Views.Animations
 
 namespace Android.Views.InputMethods
 {
-    [Flags] public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1, NotAlways = 2 }
+    [Flags] public enum HideSoftInputFlags { NotAlways = 2 }
 
     public class InputMethodManager : Java.Lang.Object
     {

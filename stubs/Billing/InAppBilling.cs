@@ -9,7 +9,7 @@ using Plugin.InAppBilling.Abstractions;
 
 namespace Plugin.InAppBilling.Abstractions
 {
-    public enum ItemType { InAppPurchase, Subscription }
+    public enum ItemType { InAppPurchase }
 
     public enum PurchaseError { BillingUnavailable, PaymentNotAllowed }
 
