@@ -83,7 +83,6 @@ namespace Android.Content
         readonly Dictionary<string, object> _extras = new Dictionary<string, object>();
         Intent _target;
 
-        public Intent() { }
         public Intent(string action) { Action = action; }
         public Intent(string action, Android.Net.Uri uri) { Action = action; Data = uri; }
         public Intent(Context packageContext, Type type) { Component = type; }
@@ -134,11 +133,7 @@ namespace Android.Content
         public abstract void OnReceive(Context context, Intent intent);
     }
 
-    public interface IDialogInterface
-    {
-        void Cancel();
-        void Dismiss();
-    }
+    public interface IDialogInterface { }
 
     public interface IDialogInterfaceOnCancelListener
     {
@@ -266,10 +261,10 @@ namespace Android.Content
 
 namespace Android.Content.PM
 {
-    [Flags] public enum ConfigChanges { Orientation = 0x80, KeyboardHidden = 0x20, ScreenSize = 0x400 }
-    public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1, SensorPortrait = 7 }
-    public enum LaunchMode { Multiple = 0, SingleTop = 1, SingleTask = 2, SingleInstance = 3 }
-    [Flags] public enum PackageInfoFlags { Activities = 1 }
+    [Flags] public enum ConfigChanges { Orientation = 0x80, ScreenSize = 0x400 }
+    public enum ScreenOrientation { SensorPortrait = 7 }
+    public enum LaunchMode { SingleTask = 2 }
+    [Flags] public enum PackageInfoFlags { }
 
     public class PackageInfo : Java.Lang.Object
     {

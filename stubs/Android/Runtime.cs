@@ -3,12 +3,9 @@ using System;
 
 namespace Android.Runtime
 {
-    public interface IJavaObject
-    {
-        IntPtr Handle { get; }
-    }
+    public interface IJavaObject { }
 
-    public enum JniHandleOwnership { DoNotTransfer, TransferLocalRef, TransferGlobalRef }
+    public enum JniHandleOwnership { DoNotTransfer }
 
     [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
     public sealed class GeneratedEnumAttribute : Attribute { }

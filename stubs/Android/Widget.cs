@@ -14,7 +14,6 @@ namespace Android.Widget
     {
         public LinearLayout(Context context) : base(context) { }
         public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public LinearLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
         public new class LayoutParams : ViewGroup.LayoutParams
         {
@@ -40,7 +39,6 @@ namespace Android.Widget
 
     public class RelativeLayout : ViewGroup
     {
-        public RelativeLayout(Context context) : base(context) { }
         public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
@@ -53,7 +51,6 @@ namespace Android.Widget
         public TextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
         public string Text { get => _text; set => _text = value ?? ""; }
-        public string Hint { get; set; }
         public Java.Lang.ICharSequence TextFormatted
         {
             get => new Android.Text.SpannedString(_text);
@@ -71,12 +68,10 @@ namespace Android.Widget
     {
         public Button(Context context) : base(context) { }
         public Button(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public Button(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
     }
 
     public class EditText : TextView
     {
-        public EditText(Context context) : base(context) { }
         public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
@@ -112,7 +107,6 @@ namespace Android.Widget
 
     public class AdapterView : ViewGroup
     {
-        public AdapterView(Context context) : base(context) { }
         public AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public class ItemClickEventArgs : EventArgs
@@ -132,7 +126,6 @@ namespace Android.Widget
     {
         IListAdapter _adapter;
 
-        public ListView(Context context) : base(context) { }
         public ListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public IListAdapter Adapter

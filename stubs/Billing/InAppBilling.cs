@@ -9,13 +9,12 @@ using Plugin.InAppBilling.Abstractions;
 
 namespace Plugin.InAppBilling.Abstractions
 {
-    public enum ItemType { InAppPurchase, Subscription }
+    public enum ItemType { InAppPurchase }
 
     public enum PurchaseError { BillingUnavailable, PaymentNotAllowed }
 
     public class InAppBillingProduct
     {
-        public string ProductId { get; set; }
         public string LocalizedPrice { get; set; }
     }
 
@@ -26,9 +25,7 @@ namespace Plugin.InAppBilling.Abstractions
 
     public class InAppBillingPurchaseException : Exception
     {
-        public InAppBillingPurchaseException(PurchaseError error, string message) : base(message) { PurchaseError = error; }
-
-        public PurchaseError PurchaseError { get; }
+        public InAppBillingPurchaseException(PurchaseError error, string message) : base(message) { }
     }
 
     public interface IInAppBilling
