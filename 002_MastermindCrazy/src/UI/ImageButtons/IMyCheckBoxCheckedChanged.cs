@@ -4,8 +4,6 @@ namespace MasterMindCrazy.UI.ImageButtons
 
     public interface IMyCheckBoxCheckedChanged
     {
-        bool Checked { get; set; }
-        event MyCheckBoxCheckedChangedEventHandler CheckedChanged;
     }
 
     public class MyCheckBoxCheckedChangedEventArgs

@@ -4,7 +4,6 @@ namespace MasterMindCrazy.UI.UIAnimation
 {
     public interface IFlipObject
     {
-        void FlipFront(Animation anim);
         void FlipActionInBetween();
         void FlipBack(Animation anim);
     }
