@@ -46,7 +46,10 @@ namespace MasterMindCrazy.Connectivity
                     LineReceived?.Invoke(line);
                 }
             }
-            catch (Exception e) when (e is IOException || e is ObjectDisposedException)
+            catch (IOException)
+            {
+            }
+            catch (ObjectDisposedException)
             {
             }
             if (!_closed)
@@ -65,7 +68,11 @@ namespace MasterMindCrazy.Connectivity
                 lock (_writer) _writer.WriteLine(line);
                 return true;
             }
-            catch (Exception e) when (e is IOException || e is ObjectDisposedException)
+            catch (IOException)
+            {
+                return false;
+            }
+            catch (ObjectDisposedException)
             {
                 return false;
             }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -40,7 +41,7 @@ namespace MasterMindCrazy.GooglePlay
         }
 
         /// <summary>Connects, asks and disconnects, whatever the answer.</summary>
-        private static async Task<T> WithBilling<T>(System.Func<IInAppBilling, Task<T>> ask)
+        private static async Task<T> WithBilling<T>(Func<IInAppBilling, Task<T>> ask)
         {
             var billing = CrossInAppBilling.Current;
             try

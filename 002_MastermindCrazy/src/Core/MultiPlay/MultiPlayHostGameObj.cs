@@ -16,8 +16,9 @@ namespace MasterMindCrazy.Core.MultiPlay
         public void NewRound(IconSet iconSet, int choiceNo)
         {
             ResetRound(iconSet, choiceNo);
+            var rng = new Random(Guid.NewGuid().GetHashCode());
             SetSecret(Board.ChoiceSet.GetRandomChoices(Board.SecretNum),
-                Enumerable.Range(0, Board.SecretNum).OrderBy(i => Random.Shared.Next()).ToList());
+                Enumerable.Range(0, Board.SecretNum).OrderBy(i => rng.Next()).ToList());
             Random4Guess = Board.ChoiceSet.Get4RandomChoices(Board.Secret, PreloadGuessRandom);
         }
     }
