@@ -12,28 +12,34 @@ namespace MasterMindCrazy.AndroidHelper
     {
         public static void AfterPurchaseMultiplay(bool success, MainActivity ma, Action afterDialogClose)
         {
-            if (!success) return;
-
-            ma.ShowPopUpDialog("", "Your purchase of \"Unlock Multiplayer Full Features\" is successful.", null, 0, true, afterDialogClose, afterDialogClose == null);
-            ma.UnlockMultiplayFFeature = MultiplayFullFeatureStatus.Unlocked;
-
-            SharedPreferenceHelper.SaveMultiplayFFeatureStatus(ma, ma.UnlockMultiplayFFeature);
-
-            //GA:
-            ma.GAService.TrackAppPage("Purc MPlay");
+            AfterPurchase(success, ma, afterDialogClose, "Unlock Multiplayer Full Features", () =>
+            {
+                ma.UnlockMultiplayFFeature = MultiplayFullFeatureStatus.Unlocked;
+                SharedPreferenceHelper.SaveMultiplayFFeatureStatus(ma, ma.UnlockMultiplayFFeature);
+            }, "Purc MPlay");
         }
 
         public static void AfterPurchaseAllTrainingModes(bool success, MainActivity ma, Action afterDialogClose)
         {
+            AfterPurchase(success, ma, afterDialogClose, "Unlock All Training Modes", () =>
+            {
+                ma.UnlockAllTraining = TrainModeStatus.Unlocked;
+                SharedPreferenceHelper.SaveTrainModeStatus(ma, ma.UnlockAllTraining);
+            }, "Purc Train");
+        }
+
+        /// <summary>
+        /// unlock sets and saves the product's status; gaPage is the analytics page for the purchase.
+        /// </summary>
+        private static void AfterPurchase(bool success, MainActivity ma, Action afterDialogClose, string productName, Action unlock, string gaPage)
+        {
             if (!success) return;
 
-            ma.ShowPopUpDialog("", "Your purchase of \"Unlock All Training Modes\" is successful.", null, 0, true, afterDialogClose, afterDialogClose == null);
-            ma.UnlockAllTraining = TrainModeStatus.Unlocked;
-
-            SharedPreferenceHelper.SaveTrainModeStatus(ma, ma.UnlockAllTraining);
+            ma.ShowPopUpDialog("", "Your purchase of \"" + productName + "\" is successful.", null, 0, true, afterDialogClose, afterDialogClose == null);
+            unlock();
 
             //GA:
-            ma.GAService.TrackAppPage("Purc Train");
+            ma.GAService.TrackAppPage(gaPage);
         }
     }
 }

@@ -193,11 +193,11 @@ namespace MasterMindCrazy.Multiplayer
             _players = new List<Player> { new Player(clientName), new Player(_hostName) };
             Send("HOST " + _hostName);
             var game = new MultiPlayHostGameObj(_players);
-            game.Board.PropertyChanged += _ma.BoardPropertyChangedHandler;
-            _ma.MultiPlayHostGameObj = game;
-            _game = game;
-            _ma.SetHostGameType();
-            _ma.SetupMultiPlayGame();
+            SetUpGame(game, () =>
+            {
+                _ma.MultiPlayHostGameObj = game;
+                _ma.SetHostGameType();
+            });
             StartHostRound(_colorNo);
         }
 
@@ -218,15 +218,24 @@ namespace MasterMindCrazy.Multiplayer
             if (_game == null)
             {
                 var created = new MultiPlayClientGameObj(_players);
-                created.Board.PropertyChanged += _ma.BoardPropertyChangedHandler;
-                _ma.MultiPlayClientGameObj = created;
-                _game = created;
-                _ma.SetClientGameType();
-                _ma.SetupMultiPlayGame();
+                SetUpGame(created, () =>
+                {
+                    _ma.MultiPlayClientGameObj = created;
+                    _ma.SetClientGameType();
+                });
             }
             _ma.MultiPlayClientGameObj.NewRound(_ma.IconSet, int.Parse(fields[0]), Numbers(fields[1]), Numbers(fields[2]),
                 fields[3].Split(',').Select(Numbers).ToList());
             _ma.StartMultiPlayGame();
+        }
+
+        /// <summary>The game's board reports to the activity; setGameAndType makes the game the activity's host or client game and sets the game type.</summary>
+        void SetUpGame(MultiPlayGameObjBase game, Action setGameAndType)
+        {
+            game.Board.PropertyChanged += _ma.BoardPropertyChangedHandler;
+            _game = game;
+            setGameAndType();
+            _ma.SetupMultiPlayGame();
         }
 
         /// <summary>Round after round, the host takes the next allowed colour count, from the smallest again after the largest.</summary>
