@@ -10,21 +10,6 @@ namespace MastermindCrazy.Tests
 {
     public class GameTests : PhoneTest
     {
-        /// <summary>Menu, Start, the first start's tutorial and the notices: the round runs.</summary>
-        void StartGame()
-        {
-            ToMenu();
-            Do("tap btWsStart");
-            if (Screen.Contains("TutorialFragment1")) { Do("tap btNoSample"); Do("tap btTutorialClose"); }
-            PassNotices();
-        }
-
-        void PassNotices()
-        {
-            while (Regex.IsMatch(Screen, "NotifyView|NotificationView|TipsView"))
-                Do(Screen.Contains(" btnTipOK ") ? "tap btnTipOK" : "tap btnOK");
-        }
-
         /// <summary>Wins the round being played and goes on to the next one; the new total.</summary>
         int WinRound()
         {

@@ -6,17 +6,10 @@ namespace MastermindCrazy.Tests
     {
         const string Teach = "Make Your Guess On Tiles Above";
 
-        void StartGame()
-        {
-            ToMenu();
-            Do("tap btWsStart");
-            if (Screen.Contains("TutorialFragment1")) { Do("tap btNoSample"); Do("tap btTutorialClose"); }
-        }
-
         [Fact]
         public void FirstGameShowsNoticesAndTheirOkStartsIt()
         {
-            StartGame();
+            StartGame(false);
             Assert.Contains("AchivementNotifyView", Screen);
             Do("tap btnOK");
             Assert.Contains("AwardNotificationView", Screen);
@@ -31,13 +24,13 @@ namespace MastermindCrazy.Tests
         [Fact]
         public void HideChoicesAreRememberedAfterRestart()
         {
-            StartGame();
+            StartGame(false);
             Do("tap btnOK");
             Do("tap btnOK"); // the award notice, its box not ticked
             GuessSecret();
             Until(s => !s.Contains(Teach), 2000);
             Restart();
-            StartGame();
+            StartGame(false);
             Assert.DoesNotContain("AchivementNotifyView", Screen);
             Assert.Contains("LongPressTipsView", Screen);
             Do("tap btnTipOK");
@@ -45,7 +38,7 @@ namespace MastermindCrazy.Tests
             Do("tap cbHideAwardNotify");
             Do("tap btnOK");
             Restart();
-            StartGame();
+            StartGame(false);
             Assert.DoesNotMatch("NotifyView|NotificationView|TipsView|" + Teach, Screen);
             Until(s => !s.Contains("tvTimeHolder \"45:0\""));
         }

@@ -84,6 +84,49 @@ namespace MastermindCrazy.Tests
                 .Where(m => m.Success && Regex.IsMatch(m.Groups[2].Value, pattern))
                 .Select(m => int.Parse(m.Groups[1].Value)).ToArray();
 
+        /// <summary>Menu, Start and the first start's tutorial; then, unless told not to, the notices, so the round runs.</summary>
+        protected void StartGame(bool passNotices = true)
+        {
+            ToMenu();
+            Do("tap btWsStart");
+            if (Screen.Contains("TutorialFragment1")) { Do("tap btNoSample"); Do("tap btTutorialClose"); }
+            if (passNotices) PassNotices();
+        }
+
+        protected void PassNotices()
+        {
+            while (Regex.IsMatch(Screen, "NotifyView|NotificationView|TipsView"))
+                Do(Screen.Contains(" btnTipOK ") ? "tap btnTipOK" : "tap btnOK");
+        }
+
+        /// <summary>Taps a locked feature: its purchase offer shows; the purchase is taken and fails; its message is closed.</summary>
+        protected void PurchaseFails(string locked, string offer)
+        {
+            Do("tap " + locked);
+            Assert.Contains(offer, Screen);
+            Do("tap btAlertOK");
+            Until("Your purchase is not successful");
+            Do("back");
+        }
+
+        /// <summary>Runs the steps with the program's log (standard error) caught; they can read it so far. Returns it all.</summary>
+        protected static string Logged(Action<Func<string>> steps)
+        {
+            var text = new StringWriter();
+            var log = TextWriter.Synchronized(text);
+            var stderr = Console.Error;
+            Console.SetError(log);
+            try
+            {
+                steps(() => { lock (log) return text.ToString(); });
+            }
+            finally
+            {
+                Console.SetError(stderr);
+            }
+            return text.ToString();
+        }
+
         /// <summary>Restarts the phone as a player restarts the app: same data folder.</summary>
         protected void Restart()
         {

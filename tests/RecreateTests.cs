@@ -4,13 +4,6 @@ namespace MastermindCrazy.Tests
 {
     public class RecreateTests : PhoneTest
     {
-        void StartGame()
-        {
-            ToMenu();
-            foreach (var c in new[] { "tap btWsStart", "tap btNoSample", "tap btTutorialClose", "tap btnOK", "tap btnOK" }) Do(c);
-            Until(s => !s.Contains("tvTimeHolder \"45:0\""));
-        }
-
         (int, int, long, int, int) State() => Phone.OnUi(() =>
         {
             var g = Main.MainGameObj;
@@ -21,6 +14,7 @@ namespace MastermindCrazy.Tests
         public void PausedGameComesBackAfterRecreate()
         {
             StartGame();
+            Until(s => !s.Contains("tvTimeHolder \"45:0\""));
             GuessSecret();
             Until(" btnNextGame ");
             var saved = State();
@@ -38,6 +32,7 @@ namespace MastermindCrazy.Tests
         public void RunningRoundIsNotSavedAndMenuComesBack()
         {
             StartGame();
+            Until(s => !s.Contains("tvTimeHolder \"45:0\""));
             GuessSecret();
             Until(" btnNextGame ");
             Do("tap btnNextGame"); // a scored game, running again

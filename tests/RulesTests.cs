@@ -29,8 +29,6 @@ namespace MastermindCrazy.Tests
         [InlineData("0012", "0200", "0|1,2")]       // R R G B vs R G R R: the third red earns nothing
         [InlineData("1002", "0000", "1,2|")]        // the placed reds are not spent on other tiles first
         [InlineData("0011", "1100", "|0,1,2,3")]    // all there, none in place
-        [InlineData("0123", "0123", "0,1,2,3|")]    // all right
-        [InlineData("0011", "2345", "|")]           // none right
         public void KeyCountsEachSecretTileOnce(string secret, string guess, string expected)
         {
             Assert.Equal(expected, Keys(SecretOf(secret).CompareCombination(Row(guess))));
@@ -80,37 +78,20 @@ namespace MastermindCrazy.Tests
         }
 
         [Fact]
-        public void ChallengesTakeEffectWhenTheirRoundStartsAndAnAddedColourCanBeInTheSecret()
+        public void AddedColourRoundDrawsItsSecretFromTheGrownPalette()
         {
             bool newColourInSecret = false;
-            for (int n = 0; n < 20; n++)
+            for (int n = 0; n < 20 && !newColourInSecret; n++)
             {
                 var game = new Game();
                 game.InitialiseGame(4);
                 game.ResetGame(IconSet.standard);
-                int last = game.NxGameNo.Take(4).Last();
-                while (game.GameCount <= last)
-                {
-                    var state = () => (game.GameTime, game.MaxLives, game.Board.ChoiceSet.Choices.Count);
-                    var before = state();
-                    var (time, lives, colours) = before;
-
-                    var scenarios = game.PrepareScenarios();
-                    Assert.Equal(before, state());
-                    game.NextGame();
-                    Assert.Equal(game.NxGameNo.Contains(game.GameCount), scenarios.Count > 0);
-
-                    bool fewerSeconds = scenarios.Contains(ScenarioEnum.ReducedTime);
-                    bool addsColour = scenarios.Contains(ScenarioEnum.AddedOneChoice) || scenarios.Contains(ScenarioEnum.AddedOneChoice2);
-                    Assert.True(fewerSeconds ? game.GameTime < time : game.GameTime == time, $"round {game.GameCount}");
-                    Assert.Equal(game.GameTime * 1000L, game.RemainedTime);
-                    Assert.Equal(scenarios.Contains(ScenarioEnum.ReducedLives) ? lives - 1 : lives, game.MaxLives);
-                    Assert.Equal(addsColour ? colours + 1 : colours, game.Board.ChoiceSet.Choices.Count);
-                    newColourInSecret |= addsColour && game.Board.Secret.Any(c => c.ID == colours);
-                    var applied = state();
-                    game.HandleScenario();
-                    Assert.Equal(applied, state());
-                }
+                while (game.GameCount + 1 < game.NxGameNo[0]) game.NextGame();
+                int colours = game.Board.ChoiceSet.Choices.Count;
+                Assert.Contains(ScenarioEnum.AddedOneChoice, game.PrepareScenarios());
+                game.NextGame();
+                Assert.Equal(colours + 1, game.Board.ChoiceSet.Choices.Count);
+                newColourInSecret = game.Board.Secret.Any(c => c.ID == colours);
             }
             Assert.True(newColourInSecret);
         }

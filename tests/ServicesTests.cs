@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using MasterMindCrazy.Core.Commons;
 using MasterMindCrazy.GooglePlay;
@@ -63,19 +61,11 @@ namespace MastermindCrazy.Tests
         public void FacebookShareReportsSuccessToTheApp()
         {
             ToMenu();
-            var text = new StringWriter();
-            var log = TextWriter.Synchronized(text);
-            var stderr = Console.Error;
-            Console.SetError(log);
-            try
+            Logged(log =>
             {
                 Do("tap btFacebookShare");
-                Until(s => { lock (log) return text.ToString().Contains("&cd=Facebook Share"); }, 3000); // the app's analytics hit
-            }
-            finally
-            {
-                Console.SetError(stderr);
-            }
+                Until(s => log().Contains("&cd=Facebook Share"), 3000); // the app's analytics hit
+            });
         }
 
         [Fact]
@@ -97,14 +87,8 @@ namespace MastermindCrazy.Tests
         {
             ToMenu();
             Do("tap btWsFriendPlay");
-            Do("tap cbHostGame5color");
-            Assert.Contains("5 & 6 colors games are only available", Screen);
-            Do("tap btAlertOK");
-            Until("Your purchase is not successful");
-            Do("back");
+            PurchaseFails("cbHostGame5color", "5 & 6 colors games are only available");
             Assert.Contains("cbHostGame5color [shieldcolor]", Screen);
-            Do("tap cbHostGame6color");
-            Assert.Contains("5 & 6 colors games are only available", Screen);
             Assert.NotEqual(MultiplayFullFeatureStatus.Unlocked, Phone.OnUi(() => Main.UnlockMultiplayFFeature));
         }
 

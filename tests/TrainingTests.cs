@@ -36,16 +36,38 @@ namespace MastermindCrazy.Tests
         }
 
         [Fact]
+        public void InterstitialComesOnceTrainingCountsMoreThanFourMinutesAndTheGameGoesOn()
+        {
+            ToPicker();
+            string log = Logged(logged =>
+            {
+                for (int round = 1; round <= 5; round++) // each round counts 60 s
+                {
+                    if (round > 1) { Do("back"); Do("tap btnNewTrain"); }
+                    Do("tap btnStart");
+                    GuessSecret();
+                    Until("txtSummary \"You've guessed it correctly!\"");
+                    Do("tap btnOK");
+                    Until(s => logged().Contains("interstitial") == (round == 5), 2000);
+                }
+                Until(s => logged().Contains("closed"), 3000);
+            });
+            Assert.Contains("shown", log);
+            Do("back");
+            Do("tap btnNewTrain");
+            Do("tap btnStart");
+            Assert.Contains("== MainActivity", Screen);
+            GuessSecret();
+            Until("txtSummary \"You've guessed it correctly!\"");
+        }
+
+        [Fact]
         public void LockedModeOffersPurchaseAndDoesNotStart()
         {
             ToPicker();
             Do("tap btnPlus");
             Assert.Contains("imgTabCode4 [locked]", Screen);
-            Do("tap btnStart");
-            Assert.Contains("do you want to purchase?", Screen);
-            Do("tap btAlertOK");
-            Until("Your purchase is not successful");
-            Do("tap btAlertOK");
+            PurchaseFails("btnStart", "do you want to purchase?");
             Assert.Contains("TrainSettingView", Screen);
             Assert.Equal(30, Phone.OnUi(() => Main.TrainGameObj.TrainMode));
         }
