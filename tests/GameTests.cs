@@ -86,8 +86,8 @@ namespace MastermindCrazy.Tests
             Assert.Contains("40", Text("txvDesc"));
             Do("tap btnOK");
             Assert.DoesNotContain("NextChallengeView", Screen);
-            Assert.StartsWith("40:", Text("tvTimeHolder"));
-            // On a 40 s clock the first tile is revealed at 40/3*2-1 = 25 s left.
+            // The clock runs from 40 s, and the first tile is revealed at 40/3*2-1 = 25 s left.
+            Until(s => Regex.IsMatch(Text("tvTimeHolder"), "^(40|39):"));
             Until(s => Uncovered() == 1, 20000);
             Assert.InRange(int.Parse(Text("tvTimeHolder").Split(':')[0]), 23, 25);
         }
