@@ -73,6 +73,7 @@ namespace Android.Bluetooth
         readonly BluetoothDevice _device;
         readonly UUID _uuid;
         TcpClient _client;
+        NetworkStream _stream;
 
         internal BluetoothSocket(BluetoothDevice device, UUID uuid)
         {
@@ -83,6 +84,7 @@ namespace Android.Bluetooth
         internal BluetoothSocket(TcpClient accepted)
         {
             _client = accepted;
+            _stream = accepted.GetStream();
         }
 
         /// <summary>Blocks until connected to the device's listener for the UUID; throws IOException when it has none.</summary>
@@ -101,14 +103,16 @@ namespace Android.Bluetooth
                 throw new IOException("connect failed: " + e.Message, e);
             }
             _client = client;
+            _stream = client.GetStream();
         }
 
-        public Stream InputStream => _client.GetStream();
-        public Stream OutputStream => _client.GetStream();
+        public Stream InputStream => _stream;
+        public Stream OutputStream => _stream;
 
+        /// <summary>Closes the link; its streams stay, and reading or writing them then throws IOException, as on a phone.</summary>
         public void Close()
         {
-            _client?.Close();
+            _client?.Client.Close();
         }
     }
 }

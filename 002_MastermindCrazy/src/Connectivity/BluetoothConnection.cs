@@ -49,9 +49,6 @@ namespace MasterMindCrazy.Connectivity
             catch (IOException)
             {
             }
-            catch (ObjectDisposedException)
-            {
-            }
             if (!_closed)
             {
                 Close();
@@ -69,10 +66,6 @@ namespace MasterMindCrazy.Connectivity
                 return true;
             }
             catch (IOException)
-            {
-                return false;
-            }
-            catch (ObjectDisposedException)
             {
                 return false;
             }
