@@ -845,11 +845,7 @@ namespace MasterMindCrazy
             StopTimer();
             SetMainGameType();
             // A record mark left by a game that ended without a game over is kept, unreported.
-            if (HighScores.Any() && HighScores.First().Name == "currgame")
-            {
-                HighScores.First().Name = "P1";
-                HighScores = HighScores;
-            }
+            CloseRecordMark();
             MainGameObj.ResetGame(_iconSet);
 
             UpdateGameInfoUI();
@@ -1472,11 +1468,9 @@ namespace MasterMindCrazy
                 
                 // "currgame" marks a record set during the running game by NextGame. At game over
                 // it is renamed and saved, which reports a new record only once.
-                if (HighScores.Any() && HighScores.First().Name == "currgame")
+                if (CloseRecordMark())
                 {
                     desc2 = "NEW RECORD";
-                    HighScores.First().Name = "P1";
-                    HighScores = HighScores;
                 }
             }
 
@@ -1490,6 +1484,15 @@ namespace MasterMindCrazy
         }
 
 
+
+        /// <summary>Renames the "currgame" record mark, if the list holds one, and saves it; true when it did.</summary>
+        private bool CloseRecordMark()
+        {
+            if (!HighScores.Any() || HighScores.First().Name != "currgame") return false;
+            HighScores.First().Name = "P1";
+            HighScores = HighScores;
+            return true;
+        }
 
         public void PlaySound(int soundID, float leftVolume = 1, float rightVolume = 1, int priority = 0, int loop = 0, float rate = 1)
         {
