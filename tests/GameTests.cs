@@ -35,8 +35,10 @@ namespace MastermindCrazy.Tests
         public void WonRoundShowsRoundScoreAndNextRoundAddsIt()
         {
             StartGame();
-            Assert.Equal(int.Parse(Text("tvCurrNum")) - 1, Lines("^LinearLayout ParentKeyRow_ly").Length);
+            int rows = int.Parse(Text("tvCurrNum")) - 1;
+            Assert.Equal(rows, Lines("^LinearLayout ParentKeyRow_ly").Length);
             Assert.NotEmpty(Lines(@"^ImageView - \[Key(Black|White)\]"));
+            var lastRow = Phone.OnUi(() => Main.FragmentManager.FindFragmentById(rows));
             GuessSecret();
             Until(" btnNextGame ");
             int round = int.Parse(Text("tvRoundScore"));
@@ -45,6 +47,7 @@ namespace MastermindCrazy.Tests
             Do("tap btnNextGame");
             Assert.Equal((round + (bonus.Success ? int.Parse(bonus.Groups[1].Value) : 0)).ToString(), Text("tvScore"));
             Assert.DoesNotContain("NextGameView", Screen);
+            Assert.False(Phone.OnUi(() => lastRow.IsAdded)); // the last round's rows are removed, the top one too
             Do("back");
             Assert.Equal("2", Text("tvNum"));
         }

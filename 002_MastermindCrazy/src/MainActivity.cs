@@ -384,6 +384,10 @@ namespace MasterMindCrazy
             {
                 _timeHandlerThread2.Quit();
             }
+            if (Sounds != null)
+            {
+                Sounds.Release();
+            }
 
             base.OnDestroy();
         }
@@ -976,7 +980,7 @@ namespace MasterMindCrazy
             
             teachLayout.LayoutParameters = lp;
 
-            TextView tv = new TextView(this, null, Resource.Style.TeachingText);
+            TextView tv = new TextView(this, null, 0, Resource.Style.TeachingText);
 
             lp = new LinearLayout.LayoutParams(
                 LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent);
@@ -1077,10 +1081,9 @@ namespace MasterMindCrazy
             
             FragmentTransaction ftGuessHis = FragmentManager.BeginTransaction();
 
-            // The loop starts at 1, so tags ending in 0 and in indices at or above MaxLives are
-            // not looked up or removed here. The RemoveAllViews call below still clears their host
-            // layouts.
-            for (int i = 1; i < GameObj.MaxLives; i++)
+            // Rows are numbered from 1, and llMain holds each of them (and the teaching message at
+            // most), so every row of the last round is looked up and removed here.
+            for (int i = 1; i <= FindViewById<LinearLayout>(Resource.Id.llMain).ChildCount; i++)
             {
                 Fragment guessHisFragment = FragmentManager.FindFragmentByTag("GuessHis" + _gameIdentity + i);
                 if (guessHisFragment != null)
@@ -1837,7 +1840,7 @@ namespace MasterMindCrazy
 
         public void NextChallengeDialog(List<ScenarioEnum> newScenarios, Action afterOK = null)
         {
-            ScenarioEnum? scenario = newScenarios.FirstOrDefault();
+            ScenarioEnum? scenario = newScenarios.Cast<ScenarioEnum?>().FirstOrDefault();
 
             if (scenario == null) return;
 
@@ -2191,7 +2194,7 @@ namespace MasterMindCrazy
             };
             layoutHistoryNo.SetGravity(GravityFlags.Center);
             layoutHistoryNo.SetBackgroundResource(Resource.Drawable.redtilebg);
-            TextView tv = new TextView(this, null, Resource.Style.GuessHisNumberText)
+            TextView tv = new TextView(this, null, 0, Resource.Style.GuessHisNumberText)
             {
                 LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent,
                     ViewGroup.LayoutParams.WrapContent),

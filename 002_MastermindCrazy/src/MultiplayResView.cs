@@ -35,20 +35,20 @@ namespace MasterMindCrazy
             var lyRstScore = FindViewById<LinearLayout>(Resource.Id.lyRstScore);
 
             var paddingsize = Resources.GetDimensionPixelSize(Resource.Dimension.mystyle_etc_padding);
-            // Players must be set before inflation; the attribute-set constructor inflates with
-            // Players still null, so this loop would throw there.
-            foreach (Player p in this.Players)
+            // The attribute-set constructor inflates with Players still null, and then no rows are
+            // added.
+            foreach (Player p in this.Players ?? new List<Player>())
             {
                 // Name and score rows are added in the same iteration so the two columns stay
                 // aligned by index.
-                TextView tvPlayer = new TextView(this.Context, null, Resource.Style.mystyle_etc);
+                TextView tvPlayer = new TextView(this.Context, null, 0, Resource.Style.mystyle_etc);
                 LinearLayout.LayoutParams paraPlayer = new LinearLayout.LayoutParams(WindowManagerLayoutParams.WrapContent, WindowManagerLayoutParams.WrapContent);
                 tvPlayer.LayoutParameters = paraPlayer;
                 tvPlayer.SetPadding(0, 0, paddingsize, 0);
                 tvPlayer.Text = p.Name;
                 lyRstName.AddView(tvPlayer);
 
-                TextView tvScore = new TextView(this.Context, null, Resource.Style.mystyle_etc);
+                TextView tvScore = new TextView(this.Context, null, 0, Resource.Style.mystyle_etc);
                 LinearLayout.LayoutParams paraScore = new LinearLayout.LayoutParams(WindowManagerLayoutParams.WrapContent, WindowManagerLayoutParams.WrapContent);
                 tvScore.LayoutParameters = paraScore;
                 tvScore.Text = p.Score.ToString();

@@ -22,13 +22,22 @@ namespace MasterMindCrazy
         bool _cancelable = true;
 
         /// <summary>
+        /// The framework restores the dialog through this constructor; the label and cancelable
+        /// come back from the arguments in OnCreate.
+        /// </summary>
+        public TutorialFragment1()
+        {
+        }
+
+        /// <summary>
         /// An empty closeButtonName keeps the layout's own close label. cancelable = false stops
         /// Back from dismissing the dialog, so only the close buttons end it.
         /// </summary>
         public TutorialFragment1(String closeButtonName = "", bool cancelable = true)
         {
-            _closeButtonName = closeButtonName;
-            _cancelable = cancelable;
+            Arguments = new Bundle();
+            Arguments.PutString("CloseButtonName", closeButtonName);
+            Arguments.PutBoolean("Cancelable", cancelable);
         }
 
         public override void OnStart()
@@ -53,6 +62,11 @@ namespace MasterMindCrazy
         {
             base.OnCreate(savedInstanceState);
             SetStyle(DialogFragmentStyle.NormalWithTitle, Resource.Style.Fragment_Dialog);
+            if (Arguments != null)
+            {
+                _closeButtonName = Arguments.GetString("CloseButtonName", "");
+                _cancelable = Arguments.GetBoolean("Cancelable", true);
+            }
         }
 
         public override Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container,

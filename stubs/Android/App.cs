@@ -204,6 +204,7 @@ namespace Android.App
         public Fragment() { }
 
         public Activity Activity { get; internal set; }
+        public Bundle Arguments { get; set; }
         public View View { get; internal set; }
         public Android.Content.Res.Resources Resources => Activity?.Resources ?? Android.Content.Res.Resources.Instance;
         public int Id { get; internal set; }

@@ -137,6 +137,12 @@ namespace Android.Media
                 return ++_streams;
             }
         }
+
+        /// <summary>Unloads every sound; later plays find none.</summary>
+        public void Release()
+        {
+            lock (_resources) _resources.Clear();
+        }
     }
 }
 

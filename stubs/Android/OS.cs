@@ -16,9 +16,11 @@ namespace Android.OS
         public int GetInt(string key, int defaultValue = 0) => Get(key, defaultValue);
         public long GetLong(string key, long defaultValue = 0) => Get(key, defaultValue);
         public bool GetBoolean(string key, bool defaultValue = false) => Get(key, defaultValue);
+        public string GetString(string key, string defaultValue) => Get(key, defaultValue);
         public void PutInt(string key, int value) { _values[key] = value; }
         public void PutLong(string key, long value) { _values[key] = value; }
         public void PutBoolean(string key, bool value) { _values[key] = value; }
+        public void PutString(string key, string value) { _values[key] = value; }
     }
 
     public static class SystemClock

@@ -49,6 +49,8 @@ namespace Android.Widget
         public TextView(Context context) : base(context) { }
         public TextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public TextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+        /// <summary>Styles are not applied by this stand-in.</summary>
+        public TextView(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr) { }
 
         public string Text { get => _text; set => _text = value ?? ""; }
         public Java.Lang.ICharSequence TextFormatted

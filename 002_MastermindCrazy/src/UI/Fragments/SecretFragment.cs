@@ -151,7 +151,7 @@ namespace MasterMindCrazy.UI.Fragments
                     //     so we have to use RunOnUiThread here.  Our call passes
                     //     a "method" as a parameter. We're using a lambda expression
                     //     here, but we can't assume the code will get executed right away (can we?)
-                    base.Activity.RunOnUiThread(() => { DeHighlightSecret(); });
+                    base.Activity?.RunOnUiThread(() => { DeHighlightSecret(); });
                 });
             }
         }
@@ -171,10 +171,11 @@ namespace MasterMindCrazy.UI.Fragments
             var gameObj = ma.GameObj;
 
             // A change in the number of slots rebuilds the tiles, and that build already assigns
-            // the choices.
+            // the choices; the reveal order is still taken from the new secret.
             if (_SecretTileList.Count != gameObj.Board.SecretNum)
             {
                 CreateSecretTiles(View as ViewGroup);
+                _revealedSequence = gameObj.Board.Secret.RevealedSequence;
 
                 return;
             }
@@ -201,9 +202,8 @@ namespace MasterMindCrazy.UI.Fragments
         }
 
         /// <summary>
-        /// Already revealed tiles are skipped. Only the first unrevealed tile is returned as an
-        /// action. The recursive result is discarded, so neither the later tiles nor
-        /// actionAfterFlip are run by the returned action.
+        /// Already revealed tiles are skipped. Each unrevealed tile flips once the one before it
+        /// has flipped, and actionAfterFlip runs after the last.
         /// </summary>
         public Action BuildChainFlipSecret(SecretTile gt, Action actionAfterFlip = null)
         {
@@ -214,8 +214,8 @@ namespace MasterMindCrazy.UI.Fragments
                 return BuildChainFlipSecret(gt.NextTile, actionAfterFlip);
             }
 
-            BuildChainFlipSecret(gt.NextTile, actionAfterFlip);
-            return () => gt.Flip();
+            var nxAct = BuildChainFlipSecret(gt.NextTile, actionAfterFlip);
+            return () => gt.Flip(nxAct);
         }
 
         public void FlipIt(bool actionInBetween = true, Action actionAfterFlip = null)

@@ -27,11 +27,11 @@ namespace MasterMindCrazy.UI.ImageButtons
             set
             {
                 _choice = value;
-                // SrcImage holds a resource id as a string; if it is empty the current background
-                // is left as it is.
+                // SrcImage holds a resource id as a string; if it is empty the current image is
+                // left as it is.
                 if (!string.IsNullOrEmpty(_choice.SrcImage))
                 {
-                    this.SetBackgroundResource(Convert.ToInt32(_choice.SrcImage));
+                    this.SetImageResource(Convert.ToInt32(_choice.SrcImage));
                 }
             }
         }

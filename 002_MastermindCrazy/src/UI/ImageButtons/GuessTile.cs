@@ -435,10 +435,10 @@ namespace MasterMindCrazy.UI.ImageButtons
             return true;
         }
 
-        public bool Flip()
+        public bool Flip(Action actionAfterFlip = null)
         {
             // Once the back half of the flip finishes, the revealed choice is copied onto the
-            // shadow and the shadow is shown.
+            // shadow and the shadow is shown; actionAfterFlip runs next.
             Action afterFlip = () =>
             {
                 if (this.Shadow == null || SecretChoice == null)
@@ -447,7 +447,7 @@ namespace MasterMindCrazy.UI.ImageButtons
                 this.Shadow.SetImageResource(Convert.ToInt32(SecretChoice.SrcImage));
                 Shadow.Visibility = ViewStates.Visible;
             };
-            _backAnimListener.ActionAfterFlip = afterFlip;
+            _backAnimListener.ActionAfterFlip = afterFlip + actionAfterFlip;
 
 
             FlipFront(_toMiddle);
