@@ -1079,11 +1079,12 @@ namespace MasterMindCrazy
             PreviousGuessFragment.ResetToBlank();
             SecretFragment.Reset();
             
+            LinearLayout llGuessHisAll = FindViewById<LinearLayout>(Resource.Id.llMain);
             FragmentTransaction ftGuessHis = FragmentManager.BeginTransaction();
 
             // Rows are numbered from 1, and llMain holds each of them (and the teaching message at
             // most), so every row of the last round is looked up and removed here.
-            for (int i = 1; i <= FindViewById<LinearLayout>(Resource.Id.llMain).ChildCount; i++)
+            for (int i = 1; i <= llGuessHisAll.ChildCount; i++)
             {
                 Fragment guessHisFragment = FragmentManager.FindFragmentByTag("GuessHis" + _gameIdentity + i);
                 if (guessHisFragment != null)
@@ -1098,7 +1099,6 @@ namespace MasterMindCrazy
             }
             ftGuessHis.Commit();
 
-            LinearLayout llGuessHisAll = FindViewById<LinearLayout>(Resource.Id.llMain);
             llGuessHisAll.RemoveAllViews();
 
             ResetEmoIcons();
