@@ -25,7 +25,8 @@ public class SplashActivity : Activity
     {
         base.OnResume();
 
-        // OnResume runs again after each pause, so every resume starts another delayed launch.
+        // OnResume runs again after each pause, so every resume starts another delayed launch;
+        // MainActivity's SingleTask launch mode brings its one instance forward on a second start.
         Task startupWork = new Task(() => { SimulateStartup(); });
         startupWork.Start();
     }
