@@ -1009,9 +1009,7 @@ namespace MasterMindCrazy
         public void AddTeachMessage2()
         {
             LinearLayout teachMessages = FindViewById<LinearLayout>(Resource.Id.llMain);
-            var child = teachMessages.FindViewWithTag("TextViewTeach");
-
-            TextView tv = (TextView) child;
+            TextView tv = (TextView)teachMessages.FindViewWithTag("TextViewTeach");
 
             if (tv == null) return;
 
@@ -1241,10 +1239,8 @@ namespace MasterMindCrazy
         {
             if (_gotNewVers && !_promptNewVers)
             {
-                Action positiveAct = OpenGooglePlay;
-                
                 ShowPopUpDialog(Resources.GetString(Resource.String.Common_Congratulations), "New version is available, Do you want to update?", imageResource: Resource.Drawable.mmcm_icon_host_wins_512, 
-                    showOK: true, afterOK: positiveAct, showCancel: true, anim: false, solidBack: true);
+                    showOK: true, afterOK: OpenGooglePlay, showCancel: true, anim: false, solidBack: true);
 
                 _promptNewVers = true;
             }
@@ -1299,7 +1295,7 @@ namespace MasterMindCrazy
         private Action ProceedToNextGame(bool isWin, string gameOverMsg)
         {
             Action endTheGame;
-            // HaltRound reads MillisLeft into RemainedTime before the line above uses it, so the
+            // HaltRound reads MillisLeft into RemainedTime before the line below uses it, so the
             // order must stay.
             HaltRound();
 
@@ -1666,7 +1662,7 @@ namespace MasterMindCrazy
             _tvBonus.Text = " ";
         }
 
-        private void SetGuessCountAndAlertUI(int gueseCount)
+        private void SetGuessCountAndAlertUI(int guessCount)
         {
             LinearLayout ll = FindViewById<LinearLayout>(Resource.Id.llKeyCurrent);
             LinearLayout llCurrent = FindViewById<LinearLayout>(Resource.Id.llGuessHis);
@@ -1675,7 +1671,7 @@ namespace MasterMindCrazy
 
             // Guesses left includes the current one. Example: MaxLives 6 with 4 preloaded guesses,
             // at guess 2, gives 6-4-2+1 = 1, which switches on the last-chance alert.
-            int lastguesscount = GameObj.MaxLives - GameObj.Board.PreloadedGuess - gueseCount + 1;
+            int lastguesscount = GameObj.MaxLives - GameObj.Board.PreloadedGuess - guessCount + 1;
             if (lastguesscount <= 1)
             {
                 ll.SetBackgroundResource(Resource.Drawable.layout_bg_beigetitle);
@@ -1807,7 +1803,7 @@ namespace MasterMindCrazy
             alert.SetContentView(layout);
             alert.SetCanceledOnTouchOutside(lostFocusClosed);
             alert.SetCancelable(lostFocusClosed);
-            alert.Window.SetLayout(-1, -1);
+            alert.Window.SetLayout(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
             return alert;
         }
 
@@ -2165,7 +2161,7 @@ namespace MasterMindCrazy
             // Preloaded rows take ids 1, 2, 3 and so on. Each row's layout Id doubles as the
             // fragment container id and as the suffix of the "GuessHis" and "KeyHis" tags that
             // ResetGameUI looks up later.
-            int GuessNo = _gameBoard.GuessCount - 1;
+            int guessNo = _gameBoard.GuessCount - 1;
 
             LinearLayout layoutMain = FindViewById<LinearLayout>(Resource.Id.llMain);
             LinearLayout layoutHistory = new LinearLayout(this)
@@ -2173,7 +2169,7 @@ namespace MasterMindCrazy
                 LayoutParameters =
                     new LinearLayout.LayoutParams(LinearLayout.LayoutParams.WrapContent, _guessHisLayoutHeight),
                 Orientation = Orientation.Horizontal,
-                Id = GuessNo
+                Id = guessNo
             };
 
             // Inserted at index 0, so the newest guess always appears at the top of the history
@@ -2198,7 +2194,7 @@ namespace MasterMindCrazy
             {
                 LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent,
                     ViewGroup.LayoutParams.WrapContent),
-                Text = GuessNo.ToString()
+                Text = guessNo.ToString()
             };
 
             tv.SetTextSize(ComplexUnitType.Px, _guessHisTextSize);
@@ -2248,11 +2244,9 @@ namespace MasterMindCrazy
 
         public override bool OnKeyDown([GeneratedEnum] Keycode keyCode, KeyEvent e)
         {
-            // The names are crossed: isMenu is true for Back and isBack for Menu. Both keys run
-            // the same branches, so only the final "isMenu return false" depends on the naming,
-            // and that branch swallows the Back key.
-            bool isMenu = keyCode == Keycode.Back;
-            bool isBack = keyCode == Keycode.Menu;
+            // Both keys run the same branches, but for the last one, which swallows the Back key.
+            bool isBack = keyCode == Keycode.Back;
+            bool isMenu = keyCode == Keycode.Menu;
             if ((isMenu || isBack) && !_dialogShown)
             {
                 BackBtnActionDefault();
@@ -2266,7 +2260,7 @@ namespace MasterMindCrazy
             // Reached only when a dialog is shown with no AfterDialogClose. Here Back returns
             // false without passing to the base class, so the activity is not finished. Menu goes
             // to the base handler.
-            if (isMenu) return false;
+            if (isBack) return false;
             return base.OnKeyDown(keyCode, e);
 
         }
@@ -2347,8 +2341,8 @@ namespace MasterMindCrazy
         private void ShowShop()
         {
             FragmentTransaction ft = FragmentManager.BeginTransaction();
-            var ShopFrag = new ShopFragment();
-            ShopFrag.Show(ft, "Shop");
+            var shopFrag = new ShopFragment();
+            shopFrag.Show(ft, "Shop");
 
         }
 
@@ -2656,7 +2650,7 @@ namespace MasterMindCrazy
                 Animation anim = AnimationUtils.LoadAnimation(this, Resource.Animation.fadeout);
                 anim.RepeatMode = RepeatMode.Reverse;
                 // Repeats without end, and only HideMessage clears it.
-                anim.RepeatCount = -1;
+                anim.RepeatCount = Animation.Infinite;
                 anim.Duration = 1000;
 
                 display.StartAnimation(anim);
