@@ -108,21 +108,21 @@ namespace MasterMindCrazy.Core
         {
             ChoiceCombination choiceCombination = new ChoiceCombination();
 
-            var _answer = answer.GetChoiceCombination();
-            var reversed = _answer.Select(x => x).ToList();
+            var answerChoices = answer.GetChoiceCombination();
+            var swapped = answerChoices.Select(x => x).ToList();
 
-            // The combination holds the list reversed itself, so each rewrite of reversed below
-            // changes what CompareCombination sees.
-            choiceCombination.SetChoiceCombination(reversed);
+            // The combination holds the swapped list itself, so each rewrite of it below changes
+            // what CompareCombination sees.
+            choiceCombination.SetChoiceCombination(swapped);
 
             // A swap of two equal colours leaves the answer unchanged and would always match, so
             // it is skipped.
-            if (_answer[0].ID != _answer[1].ID)
+            if (answerChoices[0].ID != answerChoices[1].ID)
             {
-                reversed[0] = _answer[1];
-                reversed[1] = _answer[0];
-                reversed[2] = _answer[2];
-                reversed[3] = _answer[3];
+                swapped[0] = answerChoices[1];
+                swapped[1] = answerChoices[0];
+                swapped[2] = answerChoices[2];
+                swapped[3] = answerChoices[3];
 
                 if (CheckIfChoiceResultMatchAnswer(result, choiceCombination))
                 {
@@ -130,12 +130,12 @@ namespace MasterMindCrazy.Core
                 }
             }
 
-            if (_answer[0].ID != _answer[2].ID)
+            if (answerChoices[0].ID != answerChoices[2].ID)
             {
-                reversed[0] = _answer[2];
-                reversed[1] = _answer[1];
-                reversed[2] = _answer[0];
-                reversed[3] = _answer[3];
+                swapped[0] = answerChoices[2];
+                swapped[1] = answerChoices[1];
+                swapped[2] = answerChoices[0];
+                swapped[3] = answerChoices[3];
 
                 if (CheckIfChoiceResultMatchAnswer(result, choiceCombination))
                 {
@@ -143,12 +143,12 @@ namespace MasterMindCrazy.Core
                 }
             }
 
-            if (_answer[0].ID != _answer[3].ID)
+            if (answerChoices[0].ID != answerChoices[3].ID)
             {
-                reversed[0] = _answer[3];
-                reversed[1] = _answer[1];
-                reversed[2] = _answer[2];
-                reversed[3] = _answer[0];
+                swapped[0] = answerChoices[3];
+                swapped[1] = answerChoices[1];
+                swapped[2] = answerChoices[2];
+                swapped[3] = answerChoices[0];
 
                 if (CheckIfChoiceResultMatchAnswer(result, choiceCombination))
                 {
@@ -156,12 +156,12 @@ namespace MasterMindCrazy.Core
                 }
             }
 
-            if (_answer[1].ID != _answer[2].ID)
+            if (answerChoices[1].ID != answerChoices[2].ID)
             {
-                reversed[0] = _answer[0];
-                reversed[1] = _answer[2];
-                reversed[2] = _answer[1];
-                reversed[3] = _answer[3];
+                swapped[0] = answerChoices[0];
+                swapped[1] = answerChoices[2];
+                swapped[2] = answerChoices[1];
+                swapped[3] = answerChoices[3];
 
                 if (CheckIfChoiceResultMatchAnswer(result, choiceCombination))
                 {
@@ -169,12 +169,12 @@ namespace MasterMindCrazy.Core
                 }
             }
 
-            if (_answer[1].ID != _answer[3].ID)
+            if (answerChoices[1].ID != answerChoices[3].ID)
             {
-                reversed[0] = _answer[0];
-                reversed[1] = _answer[3];
-                reversed[2] = _answer[2];
-                reversed[3] = _answer[1];
+                swapped[0] = answerChoices[0];
+                swapped[1] = answerChoices[3];
+                swapped[2] = answerChoices[2];
+                swapped[3] = answerChoices[1];
 
                 if (CheckIfChoiceResultMatchAnswer(result, choiceCombination))
                 {
@@ -182,12 +182,12 @@ namespace MasterMindCrazy.Core
                 }
             }
 
-            if (_answer[2].ID != _answer[3].ID)
+            if (answerChoices[2].ID != answerChoices[3].ID)
             {
-                reversed[0] = _answer[0];
-                reversed[1] = _answer[1];
-                reversed[2] = _answer[3];
-                reversed[3] = _answer[2];
+                swapped[0] = answerChoices[0];
+                swapped[1] = answerChoices[1];
+                swapped[2] = answerChoices[3];
+                swapped[3] = answerChoices[2];
 
                 if (CheckIfChoiceResultMatchAnswer(result, choiceCombination))
                 {
@@ -361,15 +361,15 @@ namespace MasterMindCrazy.Core
                 // three rows.
                 for (int i = singlePossibleLists.Count; i > 1 && i >= singlePossibleLists.Count - 4; i -= 2)
                 {
-                    var color1 = i - 1;
-                    var color2 = color1 - 1;
+                    var pairIndex1 = i - 1;
+                    var pairIndex2 = pairIndex1 - 1;
 
                     var pseudoChoice = new List<Choice>()
                     {
-                        GetColorByNo(singlePossibleLists[color1].Item1),
-                        GetColorByNo(singlePossibleLists[color2].Item1),
-                        GetColorByNo(singlePossibleLists[color1].Item2),
-                        GetColorByNo(singlePossibleLists[color2].Item2)
+                        GetColorByNo(singlePossibleLists[pairIndex1].Item1),
+                        GetColorByNo(singlePossibleLists[pairIndex2].Item1),
+                        GetColorByNo(singlePossibleLists[pairIndex1].Item2),
+                        GetColorByNo(singlePossibleLists[pairIndex2].Item2)
                     };
 
                     pseudoChoice = Randomise(pseudoChoice);
@@ -456,18 +456,18 @@ namespace MasterMindCrazy.Core
                     rangeOfVariation = 12;
                 }
 
-                // The i > 1 check keeps color2 at index 0 or above.
+                // The i > 1 check keeps pairIndex2 at index 0 or above.
                 for (int i = singlePossibleLists.Count; i > 1 && i >= singlePossibleLists.Count - rangeOfVariation; i -= 2)
                 {
-                    var color1 = i - 1;
-                    var color2 = color1 - 1;
+                    var pairIndex1 = i - 1;
+                    var pairIndex2 = pairIndex1 - 1;
 
                     var pseudoChoice = new List<Choice>()
                     {
-                        GetColorByNo(singlePossibleLists[color1].Item1),
-                        GetColorByNo(singlePossibleLists[color2].Item1),
-                        GetColorByNo(singlePossibleLists[color1].Item2),
-                        GetColorByNo(singlePossibleLists[color2].Item2)
+                        GetColorByNo(singlePossibleLists[pairIndex1].Item1),
+                        GetColorByNo(singlePossibleLists[pairIndex2].Item1),
+                        GetColorByNo(singlePossibleLists[pairIndex1].Item2),
+                        GetColorByNo(singlePossibleLists[pairIndex2].Item2)
                     };
 
                     pseudoChoice = Randomise(pseudoChoice);
@@ -556,9 +556,9 @@ namespace MasterMindCrazy.Core
 
         private void MoveFirstToLast(ref List<Choice> choices)
         {
-            var force = choices.First();
+            var first = choices.First();
             choices.RemoveAt(0);
-            choices.Add(force);
+            choices.Add(first);
         }
 
         /// <summary>
