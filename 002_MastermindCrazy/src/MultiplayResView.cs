@@ -28,8 +28,8 @@ namespace MasterMindCrazy
             {
                 headImgView.SetImageResource(HeadImage);
             }
-            var winnerName = FindViewById<TextView>(Resource.Id.tvWinnerName);
-            winnerName.Text = this.WinnerName;
+            var tvWinnerName = FindViewById<TextView>(Resource.Id.tvWinnerName);
+            tvWinnerName.Text = this.WinnerName;
 
             var lyRstName = FindViewById<LinearLayout>(Resource.Id.lyRstName);
             var lyRstScore = FindViewById<LinearLayout>(Resource.Id.lyRstScore);

@@ -19,9 +19,9 @@ namespace MasterMindCrazy
     {
         public string ChangedProperty { get; set; }
 
-        public MyPropertyChangedEventArgs(string propertyField)
+        public MyPropertyChangedEventArgs(string changedProperty)
         {
-            this.ChangedProperty = propertyField;
+            this.ChangedProperty = changedProperty;
         }
     }
 }

@@ -97,7 +97,7 @@ namespace MasterMindCrazy
 
                             // A scenario with no case here leaves the layout's default title and
                             // description.
-                            switch (se)
+                            switch (_scenario)
                             {
                                 case ScenarioEnum.ReducedTime:
                                     ivHint.SetImageResource(Resource.Drawable.Hint_02_Clock);
@@ -108,24 +108,24 @@ namespace MasterMindCrazy
                                     // slot of the description.
                                     var ngTime = main.MainGameObj.GameTime + (main.MainGameObj.GamePropertyChange == null ? 0 : main.MainGameObj.GamePropertyChange.GameTimeChange);
 
-                                    txvDesc.Text = String.Format(se.GetDescription(), ngTime);
+                                    txvDesc.Text = String.Format(_scenario.GetDescription(), ngTime);
                                     break;
                                 case ScenarioEnum.ReducedLives:
                                     ivHint.SetImageResource(Resource.Drawable.Hint_00_Question);
                                     // 90 dip converted to pixels, e.g. 270 px at density 3.0.
                                     ivHint.LayoutParameters.Height = (int)TypedValue.ApplyDimension(ComplexUnitType.Dip, 90, Resources.DisplayMetrics);
                                     txvTitle.Text = "Lesser Guess";
-                                    txvDesc.Text = se.GetDescription();
+                                    txvDesc.Text = _scenario.GetDescription();
                                     break;
                                 case ScenarioEnum.AddedOneChoice:
                                     ivHint.SetImageResource(Resource.Drawable.Hint_11_Blur);
                                     txvTitle.Text = "Added Color";
-                                    txvDesc.Text = se.GetDescription();
+                                    txvDesc.Text = _scenario.GetDescription();
                                     break;
                                 case ScenarioEnum.AddedOneChoice2:
                                     ivHint.SetImageResource(Resource.Drawable.Hint_12_Empty    );
                                     txvTitle.Text = "Added Color";
-                                    txvDesc.Text = se.GetDescription();
+                                    txvDesc.Text = _scenario.GetDescription();
                                     break;
                             }
 
@@ -135,9 +135,9 @@ namespace MasterMindCrazy
                             {
                                 // The view removes itself from whatever parent hosts it; with no
                                 // parent the removal is skipped and the cover is still hidden.
-                                var rmChildren = this.Parent as ViewGroup;
-                                if (rmChildren != null)
-                                    rmChildren.RemoveView(this);
+                                var parent = this.Parent as ViewGroup;
+                                if (parent != null)
+                                    parent.RemoveView(this);
                                 main.SetVisibleWhiteCover(false, false, "#E6F4F4F4");
 
                                 // The callback runs after the overlay and cover are gone, so it
@@ -147,17 +147,17 @@ namespace MasterMindCrazy
                             };
         }
 
-        private ScenarioEnum? se;
+        private ScenarioEnum? _scenario;
         private Action _afterOK;
         public NextChallengeView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             InflateLayout(context);
         }
 
-        public NextChallengeView(Context context, ScenarioEnum? score, Action afterOK)
+        public NextChallengeView(Context context, ScenarioEnum? scenario, Action afterOK)
             : base(context)
         {
-            se = score;
+            _scenario = scenario;
             _afterOK = afterOK;
             InflateLayout(context);
         }
@@ -205,19 +205,19 @@ namespace MasterMindCrazy
             // With no finished rounds both averages are 0, which avoids division by zero. For
             // example, score 2500 over 4 rounds gives 625.0, and 3 perfect guesses over 4 rounds
             // gives 75%.
-            decimal avgScore = (gameNum <= 0 ? 0 : Math.Round((decimal)main.MainGameObj.Score / (decimal)gameNum, 1));
-            decimal perfectGuessCount = (gameNum <= 0 ? 0 : Math.Round(((decimal)main.MainGameObj.PerfectGuessCount / (decimal)gameNum) * 100, 0));
+            decimal avgScore = (gameNum <= 0 ? 0 : Math.Round((decimal)main.MainGameObj.Score / gameNum, 1));
+            decimal perfectGuessPercent = (gameNum <= 0 ? 0 : Math.Round(((decimal)main.MainGameObj.PerfectGuessCount / gameNum) * 100, 0));
 
             tvPlayerScore.Text = $"Completed Rounds : {gameNum}\nAvg Score : {String.Format("{0:0.0}", avgScore)}"
-                + $"\nPerfect Guesses : {main.MainGameObj.PerfectGuessCount}\nPerfect Guess % : {perfectGuessCount}%";
+                + $"\nPerfect Guesses : {main.MainGameObj.PerfectGuessCount}\nPerfect Guess % : {perfectGuessPercent}%";
 
             var btnOK = rootView.FindViewById<Button>(Resource.Id.btnOK);
 
             btnOK.Click += (sender, e) =>
             {
-                var rmChildren = this.Parent as ViewGroup;
-                if (rmChildren != null)
-                    rmChildren.RemoveView(this);
+                var parent = this.Parent as ViewGroup;
+                if (parent != null)
+                    parent.RemoveView(this);
                 main.SetVisibleWhiteCover(false, false, "#E6F4F4F4");
 
                 if (_afterOK != null)
@@ -298,9 +298,9 @@ namespace MasterMindCrazy
 
                 main.UpdateHighScoreUI();
 
-                var rmChildren = this.Parent as ViewGroup;
-                if (rmChildren != null)
-                    rmChildren.RemoveView(this);
+                var parent = this.Parent as ViewGroup;
+                if (parent != null)
+                    parent.RemoveView(this);
                 // The dimmed cover is hidden and then shown again in white behind the ranking
                 // table that follows.
                 main.SetVisibleWhiteCover(false, false, "#E6F4F4F4");
@@ -321,8 +321,7 @@ namespace MasterMindCrazy
                 //用來爆掉其他項目焦點
                 if (main.CurrentFocus != null)
                 {
-                    var systemService = main.GetSystemService(Android.Content.Context.InputMethodService);
-                    InputMethodManager inputMM = (InputMethodManager)systemService;
+                    InputMethodManager inputMM = (InputMethodManager)main.GetSystemService(Android.Content.Context.InputMethodService);
                     // The soft keyboard opened for the name field is hidden before this view is
                     // disposed.
                     inputMM.HideSoftInputFromWindow(main.CurrentFocus.WindowToken, HideSoftInputFlags.NotAlways);
@@ -368,7 +367,7 @@ namespace MasterMindCrazy
 
             // The rank column is 10% of the screen width. The name column takes the remaining
             // width through weight 1.
-            var ImageSize = (int)(main.ScreenWidth * 0.1);
+            var rankColumnWidth = (int)(main.ScreenWidth * 0.1);
             var RelativeRootLayout = rootView.FindViewById<LinearLayout>(Resource.Id.relativeRootLayout);
             RelativeRootLayout.LayoutParameters = new LinearLayout.LayoutParams((int)(main.ScreenWidth * 0.95), LinearLayout.LayoutParams.WrapContent);
             var TableRootLayout = rootView.FindViewById<LinearLayout>(Resource.Id.tableRootLayout);
@@ -376,7 +375,7 @@ namespace MasterMindCrazy
             var itemColor = Android.Graphics.Color.ParseColor("#457D9B");
 
             var NoTextView = new TextView(main, null, Resource.Attribute.textAppearanceMedium);
-            NoTextView.LayoutParameters = new LinearLayout.LayoutParams(ImageSize, LinearLayout.LayoutParams.WrapContent);
+            NoTextView.LayoutParameters = new LinearLayout.LayoutParams(rankColumnWidth, LinearLayout.LayoutParams.WrapContent);
             NoTextView.Text = "No";
             NoTextView.SetTextColor(itemColor);
             var NameTextView = new TextView(main, null, Resource.Attribute.textAppearanceMedium);
@@ -388,19 +387,19 @@ namespace MasterMindCrazy
             ScoreTextView.Text = "Score";
             ScoreTextView.SetTextColor(itemColor);
 
-            var TableRowX = new LinearLayout(main);
-            TableRowX.Orientation = Orientation.Horizontal;
-            TableRowX.SetPadding(0, 0, 0, (int)TypedValue.ApplyDimension(ComplexUnitType.Dip, 7, Resources.DisplayMetrics));
-            TableRowX.AddView(NoTextView);
-            TableRowX.AddView(NameTextView);
-            TableRowX.AddView(ScoreTextView);
-            TableRootLayout.AddView(TableRowX);
+            var headerRow = new LinearLayout(main);
+            headerRow.Orientation = Orientation.Horizontal;
+            headerRow.SetPadding(0, 0, 0, (int)TypedValue.ApplyDimension(ComplexUnitType.Dip, 7, Resources.DisplayMetrics));
+            headerRow.AddView(NoTextView);
+            headerRow.AddView(NameTextView);
+            headerRow.AddView(ScoreTextView);
+            TableRootLayout.AddView(headerRow);
 
             var Rank = 1;
             foreach (var x in main.HighScores)
             {
                 var rankTextView = new TextView(main, null, Resource.Attribute.textAppearanceMedium);
-                rankTextView.LayoutParameters = new LinearLayout.LayoutParams(ImageSize, LinearLayout.LayoutParams.WrapContent);
+                rankTextView.LayoutParameters = new LinearLayout.LayoutParams(rankColumnWidth, LinearLayout.LayoutParams.WrapContent);
                 rankTextView.Text = Rank.ToString();
                 var nameTextView = new TextView(main, null, Resource.Attribute.textAppearanceMedium);
                 nameTextView.LayoutParameters = new LinearLayout.LayoutParams(0, LinearLayout.LayoutParams.WrapContent, 1);
@@ -435,9 +434,9 @@ namespace MasterMindCrazy
             btnOK.Click += (c, e) =>
             {
                 //remove this view
-                var rmChildren = this.Parent as ViewGroup;
-                if (rmChildren != null)
-                    rmChildren.RemoveView(this);
+                var parent = this.Parent as ViewGroup;
+                if (parent != null)
+                    parent.RemoveView(this);
                 main.SetVisibleWhiteCover(false, false, "#E6F4F4F4");
 
                 if (_afterHighScoreViewClosed != null)

@@ -9,9 +9,9 @@ namespace MasterMindCrazy.Timer
         /// </summary>
         public long _milisRemained { get; set; }
 
-        public EventTimerOnTickEventArgs(long propertyField)
+        public EventTimerOnTickEventArgs(long millisRemained)
         {
-            this._milisRemained = propertyField;
+            this._milisRemained = millisRemained;
         }
     }
 

@@ -93,7 +93,7 @@ namespace MasterMindCrazy.Timer
         TextView tvTime;
         MainActivity _ma;
 
-        long currectSecond;
+        long currentSecond;
 
         public TimerHandler(TextView tv, MainActivity ma, Looper looper) : base(looper)
         {
@@ -130,9 +130,9 @@ namespace MasterMindCrazy.Timer
             // Shows seconds and tenths, for example 12345 ms gives "12:3".
             _ma.RunOnUiThread(new CountDownRunnable(tvTime, String.Format("{0:D2}:{1}", leftSecond, (int)(MillisLeft / 100) % 10)));
 
-            if(leftSecond != currectSecond)
+            if(leftSecond != currentSecond)
             {
-                currectSecond = leftSecond;
+                currentSecond = leftSecond;
                 // Runs on the thread pool once per whole second, with the second this tick
                 // computed.
                 ThreadPool.QueueUserWorkItem(new WaitCallback((o) => { _ma.ProcessTimerSecond(leftSecond); }));
@@ -140,15 +140,15 @@ namespace MasterMindCrazy.Timer
 
             // Delay until the next interval boundary; if this tick overran, the loop below adds
             // whole intervals until the delay is not negative.
-            long lastTickDuration = lastTickStart + interval - SystemClock.ElapsedRealtime();
+            long delay = lastTickStart + interval - SystemClock.ElapsedRealtime();
 
-            while (lastTickDuration < 0)
+            while (delay < 0)
             {
-                lastTickDuration += interval;
+                delay += interval;
             }
 
 
-            SendMessageDelayed(ObtainMessage(MSG), lastTickDuration);
+            SendMessageDelayed(ObtainMessage(MSG), delay);
 
         }
 
