@@ -66,17 +66,17 @@ namespace MasterMindCrazy
                     PurchaseMultiplay();
                 };
 
-                Action ad = delegate {
+                Action showPurchasePrompt = delegate {
 
                     //Shows pop up to propmt player to buy Multiplay Feature
                     _ma.ShowPopUpDialog("", unlockMessage, null, 0, true, null, false, true, null, false, true, 0, "Yes", "No", purchase);
                 };
 
                 cbHostGame5color.Disabled = true;
-                cbHostGame5color.DisabledAction = ad;
+                cbHostGame5color.DisabledAction = showPurchasePrompt;
 
                 cbHostGame6color.Disabled = true;
-                cbHostGame6color.DisabledAction = ad;
+                cbHostGame6color.DisabledAction = showPurchasePrompt;
             }
 
             ibHostGamePlus.Click += delegate (object sender, EventArgs e)
@@ -84,7 +84,7 @@ namespace MasterMindCrazy
                 //Shows next items
                 for (int i = lyHostGameNo.ChildCount - 1 - 1; i >= 0; i--)
                 {
-                    var cColor = lyHostGameNo.GetChildAt(i) as View;
+                    var cColor = lyHostGameNo.GetChildAt(i);
 
                     if (cColor.Visibility == ViewStates.Gone)
                     {
@@ -99,7 +99,7 @@ namespace MasterMindCrazy
                 //Hides tail end item
                 for (int i = lyHostGameNo.ChildCount - 1, j = 0; j < i; j++)
                 {
-                    var cColor = lyHostGameNo.GetChildAt(j) as View;
+                    var cColor = lyHostGameNo.GetChildAt(j);
 
                     if (cColor.Visibility == ViewStates.Visible)
                     {
@@ -144,7 +144,7 @@ namespace MasterMindCrazy
                 var colorNo = 5;
                 for (int i = 0; i < lyHostGameNo.ChildCount; i++)
                 {
-                    var cColor = lyHostGameNo.GetChildAt(i) as View;
+                    var cColor = lyHostGameNo.GetChildAt(i);
 
                     if (cColor.Visibility == ViewStates.Visible)
                     {

@@ -111,7 +111,7 @@ namespace MasterMindCrazy
             }
             else
             {
-                String noDevices = Resources.GetText(Resource.String.none_paired).ToString();
+                String noDevices = Resources.GetText(Resource.String.none_paired);
                 pairedDevicesArrayAdapter.Add(noDevices);
             }
 
@@ -208,7 +208,7 @@ namespace MasterMindCrazy
                     // An empty result shows a "none found" row once discovery ends.
                     if (_parent.newDevicesArrayAdapter.Count == 0)
                     {
-                        String noDevices = _parent.Resources.GetText(Resource.String.none_found).ToString();
+                        String noDevices = _parent.Resources.GetText(Resource.String.none_found);
                         _parent.newDevicesArrayAdapter.Add(noDevices);
                     }
                     _parent.UpdateDiscoveryResult();
@@ -223,8 +223,7 @@ namespace MasterMindCrazy
         private LinearLayout.LayoutParams GetListViewFixedLayout()
         {
             var height = this.Resources.GetDimensionPixelSize(Resource.Dimension.lyDeviceHeightSmall);
-            var start = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, height);
-            return start;
+            return new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, height);
         }
 
         void DeviceListClick(object sender, AdapterView.ItemClickEventArgs e)
@@ -234,7 +233,7 @@ namespace MasterMindCrazy
 
             //Gets serverMac
             TextView info = (TextView)e.View;
-            var s = info.Text.ToString();
+            var s = info.Text;
             // A device row is its name, a line break and a 17-character MAC such as
             // "00:11:22:33:44:55"; rows without one, like the "none" texts, are ignored.
             if (!s.Contains("\n"))

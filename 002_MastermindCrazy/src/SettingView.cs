@@ -94,9 +94,6 @@ namespace MasterMindCrazy
                _ma.OpenGooglePlay();
            };
 
-            int positionX = _ma.TileSize;
-
-
             btnPreIcon.Click += (c, e) =>
             {
                 // Starts one before the last child, so the last set can never be revealed here; it

@@ -26,9 +26,7 @@ namespace MasterMindCrazy
             base.OnStart();
             if (Dialog != null)
             {
-                MainActivity ma = this.Activity as MainActivity;
-                // -1 is MatchParent, so the dialog window fills the screen in both directions.
-                Dialog.Window.SetLayout(-1, -1);
+                Dialog.Window.SetLayout(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 
                 //To resolve white effect when exit from dialog
                 Dialog.Window.SetWindowAnimations(0);

@@ -48,7 +48,6 @@ namespace MasterMindCrazy
             if (Dialog == null) {
                 return;
             }
-            Activity activity = this.Activity;
             // Stretch to the whole screen. This runs in OnStart because the window's layout is
             // applied after OnCreateView.
             Dialog.Window.SetLayout(ViewGroup.LayoutParams.MatchParent,
@@ -81,11 +80,11 @@ namespace MasterMindCrazy
 
             // This assumes the host is MainActivity. Any other host makes a null here, and the
             // TileSize read below throws.
-            MainActivity a = Activity as MainActivity;
+            MainActivity ma = Activity as MainActivity;
             // Example tiles are 86% of a game tile, and the example row is four full tiles wide.
             // With TileSize 100, tileSize is 86 and allTileSize is 400.
-            int tileSize = (int)(a.TileSize * .86);
-            int allTileSize = a.TileSize * 4;
+            int tileSize = (int)(ma.TileSize * .86);
+            int allTileSize = ma.TileSize * 4;
 
             LinearLayout lyCloud1 = view.FindViewById<LinearLayout>(Resource.Id.tutLyCloud1);
             LinearLayout.LayoutParams paramCloud1 = new LinearLayout.LayoutParams
@@ -184,7 +183,7 @@ namespace MasterMindCrazy
             // buttons can.
             Dialog.SetCanceledOnTouchOutside(false);
             this.Cancelable = _cancelable;
-            a.GAService.TrackAppPage("Tutorial");
+            ma.GAService.TrackAppPage("Tutorial");
             return view;
         }
 

@@ -92,13 +92,6 @@ namespace MasterMindCrazy
             GoogleSignIn = view.FindViewById<SignInButton>(Resource.Id.btWsGoogleSignIn);
             LoginUserTextView = view.FindViewById<TextView>(Resource.Id.tvLoginUserName);
 
-            LinearLayout lyWsMenu1 = view.FindViewById<LinearLayout>(Resource.Id.lyWsMenu1);
-            LinearLayout lyWsMenu2 = view.FindViewById<LinearLayout>(Resource.Id.lyWsMenu2);
-            LinearLayout lyWsMenu3 = view.FindViewById<LinearLayout>(Resource.Id.lyWsMenu3);
-
-            int mainButtonParentWidth
-              = Resources.GetDimensionPixelSize(Resource.Dimension.main_menu_button_parent_width);
-
             // The code below assumes the host is MainActivity. Any other host makes ma null, and
             // the first use of it throws.
             MainActivity ma = Activity as MainActivity;

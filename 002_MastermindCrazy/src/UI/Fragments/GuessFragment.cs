@@ -116,8 +116,6 @@ namespace MasterMindCrazy.UI.Fragments
         {
             _view = inflater.Inflate(Resource.Layout.GuessLayout, container, false);
 
-            var game = (Activity as MainActivity).MainGameObj;
-            var nColumn = game.Board.SecretNum;
             CreateGuessTiles(_view as ViewGroup);
             // In normal mode the tiles start empty. Only history rows are filled from
             // DefaultGuess.
@@ -304,10 +302,10 @@ namespace MasterMindCrazy.UI.Fragments
         /// Assumes there are no more choices than tiles. An extra choice throws
         /// ArgumentOutOfRangeException.
         /// </summary>
-        public void PutChoices(List<Choice> _choices)
+        public void PutChoices(List<Choice> choices)
         {
             int index = 0;
-            foreach (var c in _choices)
+            foreach (var c in choices)
             {
                 _guessTileList[index].PutChoice(c);
                 index++;

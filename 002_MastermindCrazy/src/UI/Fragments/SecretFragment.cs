@@ -21,7 +21,7 @@ namespace MasterMindCrazy.UI.Fragments
     /// </summary>
     public class SecretFragment : Fragment, IFlipObject
     {
-        List<SecretTile> _SecretTileList = new List<SecretTile>();
+        List<SecretTile> _secretTileList = new List<SecretTile>();
 
         FlipDirection _flipDirection;
 
@@ -41,13 +41,13 @@ namespace MasterMindCrazy.UI.Fragments
                 if (_flipDirection == value) return;
 
                 _flipDirection = value;
-                if (_SecretTileList == null) return;
+                if (_secretTileList == null) return;
 
                 SecretTile nextTile = null;
 
                 if (FlipDirection == FlipDirection.left)
                 {
-                    foreach (var gt in _SecretTileList)
+                    foreach (var gt in _secretTileList)
                     {
                         gt.NextTile = nextTile;
                         nextTile = gt;
@@ -55,9 +55,9 @@ namespace MasterMindCrazy.UI.Fragments
                 }
                 else if (FlipDirection == FlipDirection.right)
                 {
-                    for (int p = _SecretTileList.Count - 1; p >= 0; p--)
+                    for (int p = _secretTileList.Count - 1; p >= 0; p--)
                     {
-                        var gt = _SecretTileList[p];
+                        var gt = _secretTileList[p];
                         gt.NextTile = nextTile;
                         nextTile = gt;
                     }
@@ -109,7 +109,7 @@ namespace MasterMindCrazy.UI.Fragments
         /// </summary>
         public void FlipActionInBetween()
         {
-            foreach (var t in _SecretTileList)
+            foreach (var t in _secretTileList)
             {
                 if (!t.IsRevealed)
                     t.Reveal();
@@ -120,12 +120,7 @@ namespace MasterMindCrazy.UI.Fragments
         {
             SetupFlip();
 
-            var game = (Activity as MainActivity).MainGameObj;
-
             var view = inflater.Inflate(Resource.Layout.SecretLayout, container, false);
-
-            var nColumn = game.Board.SecretNum;
-
 
             CreateSecretTiles(view as ViewGroup);
 
@@ -134,7 +129,7 @@ namespace MasterMindCrazy.UI.Fragments
         }
         public void HighlightSecret(int time = 0)
         {
-            foreach (var st in _SecretTileList)
+            foreach (var st in _secretTileList)
             {
                 st.Selected = true;
             }
@@ -158,7 +153,7 @@ namespace MasterMindCrazy.UI.Fragments
 
         public void DeHighlightSecret()
         {
-            foreach (var st in _SecretTileList)
+            foreach (var st in _secretTileList)
             {
                 st.Selected = false;
             }
@@ -172,7 +167,7 @@ namespace MasterMindCrazy.UI.Fragments
 
             // A change in the number of slots rebuilds the tiles, and that build already assigns
             // the choices; the reveal order is still taken from the new secret.
-            if (_SecretTileList.Count != gameObj.Board.SecretNum)
+            if (_secretTileList.Count != gameObj.Board.SecretNum)
             {
                 CreateSecretTiles(View as ViewGroup);
                 _revealedSequence = gameObj.Board.Secret.RevealedSequence;
@@ -185,7 +180,7 @@ namespace MasterMindCrazy.UI.Fragments
             // This shares the Secret's list rather than copying it. RevealBasedOnSeq removes
             // entries from this same list.
             _revealedSequence = gameObj.Board.Secret.RevealedSequence;
-            foreach (var st in _SecretTileList)
+            foreach (var st in _secretTileList)
             {
                 st.SecretChoice = choices[index];
 
@@ -225,7 +220,7 @@ namespace MasterMindCrazy.UI.Fragments
 
         public void RevealAnyone()
         {
-            var stList = _SecretTileList.Where(x => !x.IsRevealed).ToList();
+            var stList = _secretTileList.Where(x => !x.IsRevealed).ToList();
             if (stList.Count == 0) return;
 
             // The seed comes from a fresh Guid, so that calls made in quick succession do not
@@ -251,7 +246,7 @@ namespace MasterMindCrazy.UI.Fragments
             // order.
             int idx = _revealedSequence.First();
             _revealedSequence.RemoveAt(0);
-            Activity.RunOnUiThread(() => _SecretTileList[idx].Flip());
+            Activity.RunOnUiThread(() => _secretTileList[idx].Flip());
         }
 
         void CreateSecretTiles(ViewGroup view)
@@ -263,7 +258,7 @@ namespace MasterMindCrazy.UI.Fragments
             _view.RemoveAllViewsInLayout();
             shadow.RemoveAllViewsInLayout();
 
-            _SecretTileList.Clear();
+            _secretTileList.Clear();
 
             var ma = Activity as MainActivity;
 
@@ -283,7 +278,7 @@ namespace MasterMindCrazy.UI.Fragments
                 secretTile.NextTile = nextTile;
                 nextTile = secretTile;
 
-                _SecretTileList.Insert(0, secretTile);
+                _secretTileList.Insert(0, secretTile);
                 _view.AddView(secretTile, 0);
 
                 if (secretTile.Shadow != null)
@@ -297,7 +292,7 @@ namespace MasterMindCrazy.UI.Fragments
             nextTile = null;
             if (FlipDirection == FlipDirection.left)
             {
-                foreach (var gt in _SecretTileList)
+                foreach (var gt in _secretTileList)
                 {
                     gt.NextTile = nextTile;
                     nextTile = gt;
@@ -307,7 +302,7 @@ namespace MasterMindCrazy.UI.Fragments
 
         public int GetTotalRevealedSecret()
         {
-            return _SecretTileList.Where(x=>x.IsRevealed).Count();
+            return _secretTileList.Where(x=>x.IsRevealed).Count();
         }
     }
 }

@@ -76,7 +76,7 @@ namespace MasterMindCrazy.UI.ImageButtons
             LinearLayout.LayoutParams layoutParams;
             if (height == -1)
             {
-                layoutParams = new LinearLayout.LayoutParams(width, -1);
+                layoutParams = new LinearLayout.LayoutParams(width, ViewGroup.LayoutParams.MatchParent);
             }
             else
             {
@@ -123,8 +123,7 @@ namespace MasterMindCrazy.UI.ImageButtons
         /// </summary>
         public bool PutChoice(Choice c)
         {
-            var ma = _ma;
-            var gameObj = ma.GameObj;
+            var gameObj = _ma.GameObj;
 
             if (c == null)
             {
